@@ -52,6 +52,20 @@ namespace SYNETIX
         public const int MENUSTRIP_EXPORT_CSV = 0x000F;
         public const int MENUSTRIP_EXPORT_SDT = 0x0010;
 
+        //履歴リスト・パラメータリストの種別
+        public const int HIST_DATA = 0;
+        public const int HIST_MAKE_NEW_DATA = -1;
+        public const int HIST_ZDTTITLE = -3;
+        public const int HIST_OFFSET_NUM = -4;
+        public const int REQ_HISTORY_DATA_VIEW = 1;
+        public const int NONE_SELECTED = -1;
+        public const string SZ_EMPTY = "";
+        public static class TagSelectedType
+        {
+            public const int Tool = -1;
+            public const int Preset = 1;
+        }
+
         public const int CMBOBOX_OFFSET = 0x0064;
 
         public const int VALUE_EDITING = 0x00C8;

@@ -1357,11 +1357,11 @@ namespace SYNETIX
                                          Properties.Resources.MSG_CCD16;
                         Form_MessageDialog windowQuestion = new Form_MessageDialog(Properties.Resources.CMNstrMsgTitleConfirmation, strMsg1,
                             Properties.Resources.FMNcmsRename, Properties.Resources.CMNbtnOK, true, false, true);
-                        DialogResult result = windowQuestion.ShowDialog();
+                        DialogResult resultQuestion = windowQuestion.ShowDialog();
                         windowQuestion.Dispose();
                         // Yes keeps the name from the file and overwrites in place. Any other
                         // answer goes to the rename flow.
-                        if (result == DialogResult.Yes)
+                        if (resultQuestion == DialogResult.Yes)
                         {
                             // 上書き保存
                             strPName = tmpRead[0];

@@ -56,6 +56,52 @@ namespace SYNETIX
         };
 
         /// <summary>
+        /// History grid column index: 0 is the check box column, so strColumnName is indexed by value - 1.
+        /// </summary>
+        public enum DGVHistoryNum
+        {
+            DGVH_CHECK,
+            DGVH_NO,
+            DGVH_DATE,
+            DGVH_TIME,
+            DGVH_RESULT,
+            DGVH_NOK,
+            DGVH_TQ_VALUE,
+            DGVH_TQ_TARGET,
+            DGVH_TQ_MAX,
+            DGVH_TQ_MIN,
+            DGVH_ANGLE_NOTLOAD_VALUE,
+            DGVH_ANGLE_NOTLOAD_MAX,
+            DGVH_ANGLE_NOTLOAD_MIN,
+            DGVH_ANGLE_SNUG_VALUE,
+            DGVH_ANGLE_SNUG_MAX,
+            DGVH_ANGLE_SNUG_MIN,
+            DGVH_PULSE,
+            DGVH_TIGHTZ_TIME,
+            DGVH_BATTERY,
+            DGVH_TQ_CTMEAO,
+            DGVH_TQ_DTMEAO,
+            DGVH_SOCKET_LENGTH,
+            DGVH_SOCKET_WEIGH,
+            DGVH_ENABLE_IVR,
+            DGVH_CT_ALPHA,
+            DGVH_DT_ALPHA,
+            DGVH_SNUGTYPE,
+            DGVH_SET_TQ_SPTORQ,
+            DGVH_SET_ANGLE_BEFORESNUG,
+            DGVH_ENABLE_LEVEL,
+            DGVH_SHOTOFF,
+            DGVH_RPM,
+            DGVH_REVERSED,
+            DGVH_RUNDOWNDET,
+            DGVH_RETIGHTZ,
+            DGVH_CROSSTHREADRED,
+            DGVH_TXTIMING,
+            DGVH_SP_RESET,
+            DGVH_ERR_MSG,
+        };
+
+        /// <summary>
         /// Windows Forms controls must be changed on the thread that created them; this signature
         /// lets a label update be passed to Control.Invoke.
         /// </summary>

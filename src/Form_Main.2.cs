@@ -134,12 +134,12 @@ namespace SYNETIX
             this.Enabled = false;
             string strName = "";
             string strComment = "";
-            CommonDefine.RetURCode iRet = CommonDefine.RetURCode.OK;
+            CommonDefine.SYNETIX_RESULT iRet = CommonDefine.SYNETIX_RESULT.OK;
 
             // 保存
             iRet = uctrParameter.Save(ref strName, ref strComment, true);
 
-            if (iRet == CommonDefine.RetURCode.OK)
+            if (iRet == CommonDefine.SYNETIX_RESULT.OK)
             {
                 // パラメータ情報一覧の更新
                 MakeParameterList(iSelectedToolNumber, false);
@@ -182,11 +182,11 @@ namespace SYNETIX
             // The comment currently shown is passed to the save. The add path instead starts from
             // an empty comment.
             string strComment = label_ParameterComment.Text;
-            CommonDefine.RetURCode iRet = CommonDefine.RetURCode.OK;
+            CommonDefine.SYNETIX_RESULT iRet = CommonDefine.SYNETIX_RESULT.OK;
 
             iRet = uctrParameter.Save(ref strName, ref strComment, false);
 
-            if (iRet == CommonDefine.RetURCode.OK)
+            if (iRet == CommonDefine.SYNETIX_RESULT.OK)
             {
                 SetParameterStatus(false);
             }
@@ -205,11 +205,11 @@ namespace SYNETIX
 
             // パラメータに入力されている全ての値を取る
             string strTxtPath = "";
-            CommonDefine.RetURCode iRet = CommonDefine.RetURCode.OK;
+            CommonDefine.SYNETIX_RESULT iRet = CommonDefine.SYNETIX_RESULT.OK;
             // All entered values must be accepted before a file name is asked for. Both early
             // returns re-enable the form themselves.
             iRet = uctrParameter.EditParameTextAll();
-            if (iRet != CommonDefine.RetURCode.OK)
+            if (iRet != CommonDefine.SYNETIX_RESULT.OK)
             {
                 this.Enabled = true;
                 return;
@@ -220,7 +220,7 @@ namespace SYNETIX
                                                            Properties.Resources.CCDstrCsvFile,
                                                            CommonDefine.EXT_CSV,
                                                            ref strTxtPath);
-            if (iRet != CommonDefine.RetURCode.OK)
+            if (iRet != CommonDefine.SYNETIX_RESULT.OK)
             {
                 this.Enabled = true;
                 return;
@@ -290,7 +290,7 @@ namespace SYNETIX
                 return;
             }
             // ツールへの送信用に取得
-            if (uctrParameter.Apply(ref clsPI) == CommonDefine.RetURCode.OK)
+            if (uctrParameter.Apply(ref clsPI) == CommonDefine.SYNETIX_RESULT.OK)
             {
                 string sMsg = Properties.Resources.MSG_FMN45 + Environment.NewLine + Properties.Resources.MSG_FMN46;
                 // The form stays disabled across the await, so nothing else can be started while
@@ -551,7 +551,7 @@ namespace SYNETIX
                 // OK押下時
 
                 // フォルダパスを元のオプションにいれておく
-                clsSettingInfo.DataFolderPath = CommonDefine.DATA_FOLDER_TOP;
+                clsSettingInfo.DataFolderPath = CommonDefine.TopDataFolderPath;
 
                 // オプション情報の書き込みを実行
                 if (WriteSettingInfo(clsSettingInfo))
@@ -679,11 +679,11 @@ namespace SYNETIX
             {
                 pair.Add(CommonDefine.ListItemTool[iCount], listMuluUrl[iCount]);
             }
-            Listmessage.Add(new UsersManual_url(lstArea[(int)CommonDefine.UsesManuArealIndex.Hand], pair));
+            Listmessage.Add(new UsersManual_url(lstArea[(int)AREAS.NorthAmerica], pair));
 
             Dictionary<string, string> pair2 = new Dictionary<string, string>();
-            pair2.Add(lstArea[(int)CommonDefine.UsesManuArealIndex.Out], CommonDefine.StrUrlOtherArea);
-            Listmessage.Add(new UsersManual_url(lstArea[(int)CommonDefine.UsesManuArealIndex.Out], pair2));
+            pair2.Add(lstArea[(int)AREAS.Others], CommonDefine.StrUrlOtherArea);
+            Listmessage.Add(new UsersManual_url(lstArea[(int)AREAS.Others], pair2));
 
             // ダイアログ表示
             using (Form_MessageDialog fm = new Form_MessageDialog(Properties.Resources.CMNstrMsgCaptionInfo, Listmessage, "",

@@ -420,7 +420,7 @@ namespace SYNETIX
                 // テキストボックス利用チェック
                 textBox_Comment_Leave(this, new EventArgs());
 
-                CommonDefine.ButtonClickEventArgs eArg = new CommonDefine.ButtonClickEventArgs((int)ScrewDriverManagement.eFMstatus.FMST_SETTING_MENU, iSelectedToolNumber, null, 0, null, null);
+                CommonDefine.ButtonClickEventArgs eArg = new CommonDefine.ButtonClickEventArgs(CommonDefine.MENUSTRIP_DEVICE, iSelectedToolNumber, null, 0, null, null);
                 this.CallBackClickBtnFromUCTLEvent(this, eArg);
             }
         }
@@ -708,7 +708,7 @@ namespace SYNETIX
                 // 削除。
                 else if (lstParameterInfo[iSelectedParameterNumber].iType == 1)
                 {
-                    CommonDefine.ButtonClickEventArgs eArg = new CommonDefine.ButtonClickEventArgs((int)ScrewDriverManagement.eFMstatus.FMST_PARAM_DELETE_SELECT, iSelectedParameterNumber, null, 0, null, null);
+                    CommonDefine.ButtonClickEventArgs eArg = new CommonDefine.ButtonClickEventArgs(CommonDefine.MENUSTRIP_DELETE, iSelectedParameterNumber, null, 0, null, null);
                     this.CallBackClickBtnFromUCPLEvent(this, eArg);
                 }
                 this.Enabled = true;

@@ -798,7 +798,7 @@ namespace SYNETIX
                     //Errが表示中の場合対応
                     uctrParameter.DispClear();
 
-                    if (tabControl_Main.SelectedIndex != (int)MainTabIndex.TAB_PREFERENCES)
+                    if (tabControl_Main.SelectedIndex != (int)TAB_INDEX.INDX_Parameter)
                     {
                         return;
                     }
@@ -836,7 +836,7 @@ namespace SYNETIX
             // parameter entry is the connected-tool entry.
             if (this.iSelectedParameterNumber >= 0)
             {
-                if (lstParameterInfo[iSelectedParameterNumber].iType == (int)CommonDefine.TagType.TYPE_CONNECTED_TOOL)
+                if (lstParameterInfo[iSelectedParameterNumber].iType == CommonDefine.TagSelectedType.Tool)
                 {
                     uctrParameter.ConnectTool(lstToolInfo[this.iSelectedToolNumber].ParameterInfo, true);
                 }
@@ -1043,7 +1043,7 @@ namespace SYNETIX
                 {
                     bRet = false;
                 }
-                else if ((clsSInfo.ActiveTab < (int)MainTabIndex.TAB_HISTORY) || (clsSInfo.ActiveTab > (int)MainTabIndex.TAB_PREFERENCES))
+                else if ((clsSInfo.ActiveTab < (int)TAB_INDEX.INDX_History) || (clsSInfo.ActiveTab > (int)TAB_INDEX.INDX_Parameter))
                 {
                     bRet = false;
                 }

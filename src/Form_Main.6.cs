@@ -53,7 +53,7 @@ namespace SYNETIX
         {
             string strMsg = "";
             int iErr = 0;
-            bool bHide = CommonDefine.HideToolFolder(lstToolInfo[iTN].HistoryFolder, out iErr, out strMsg);
+            bool bHide = CommonDefine.HideToolFolder(lstToolInfo[iTN].HistoryFolder, ref iErr, ref strMsg);
             if (bHide)
             {
                 // The parameter selection is saved before DeleteToolFromList and put back
@@ -251,7 +251,7 @@ namespace SYNETIX
             // bPageID only receives an out value from ReadWorkInfo.
             byte bPageID = 0;
 
-            if (iButton == CommonDefine.BUTTON_CLICK_HISTORY)
+            if (iButton == CommonDefine.MENUSTRIP_SETTING)
             {//** 履歴ボタン
                 this.Enabled = false;
                 dataGridView_ColorChange(false);
@@ -305,7 +305,7 @@ namespace SYNETIX
                     dataGridView_History.Rows[iSelectedDGVNumber].Selected = true;
                     bool bOK = false;
                     bool bNG = false;
-                    ReadWorkInfo(CommonDefine.REQ_HISTORY_DATA_VIEW, iSelectedDGVNumber, out bOK, out bNG, out bPageID);
+                    ReadWorkInfo(CommonDefine.REQ_HISTORY_DATA_VIEW, iSelectedDGVNumber, ref bOK, ref bNG, ref bPageID);
 
                     fmHdetails = new Form_HistoryDetails(lstToolInfo[iSelectedToolNumber],
                                                          clsWorkInfo, lstWorkSummary, bOK, bNG,
@@ -334,7 +334,7 @@ namespace SYNETIX
                 //作業実績情報リストの更新
                 iFixedListsNumber = MakeHistoryList(iSelectedToolNumber);
             }
-            else if (iButton == CommonDefine.BUTTON_CLICK_SETTING)
+            else if (iButton == CommonDefine.MENUSTRIP_DEVICE)
             {//** 設定ボタン
                 this.Enabled = false;
                 dataGridView_ColorChange(false);
@@ -386,7 +386,7 @@ namespace SYNETIX
                 this.Enabled = true;
                 dataGridView_ColorChange(true);
             }
-            else if (iButton == CommonDefine.BUTTON_CLICK_TOOL_DELETE)
+            else if (iButton == CommonDefine.MENUSTRIP_DELETE)
             {//*** ツール削除
                 //メインメニュー無効
                 this.Enabled = false;
@@ -476,7 +476,7 @@ namespace SYNETIX
                 this.Enabled = true;
                 dataGridView_ColorChange(true);
             }
-            else if (iButton == CommonDefine.BUTTON_CLICK_TOOL_HIDE)
+            else if (iButton == CommonDefine.MENUSTRIP_HIDE)
             {//*** ツール隠し操作
                 //隠す/隠さないの確認
                 //メインメニュー無効
@@ -769,7 +769,7 @@ namespace SYNETIX
                                 bool bOK = false;
                                 bool bNG = false;
                                 byte bPage = 0;
-                                ReadWorkInfo(CommonDefine.REQ_HISTORY_DATA_VIEW, iSelectedDGVNumber, out bOK, out bNG, out bPage);
+                                ReadWorkInfo(CommonDefine.REQ_HISTORY_DATA_VIEW, iSelectedDGVNumber, ref bOK, ref bNG, ref bPage);
                                 fmSFG.RenewalWork(clsWorkInfo, lstWorkSummary, bOK, bNG);
                             }
                             else if (fmHdetails != null)
@@ -779,7 +779,7 @@ namespace SYNETIX
                                 bool bOK = false;
                                 bool bNG = false;
                                 byte bPage = 0;
-                                ReadWorkInfo(CommonDefine.REQ_HISTORY_DATA_VIEW, iSelectedDGVNumber, out bOK, out bNG, out bPage);
+                                ReadWorkInfo(CommonDefine.REQ_HISTORY_DATA_VIEW, iSelectedDGVNumber, ref bOK, ref bNG, ref bPage);
                                 fmHdetails.RenewalHistory(clsWorkInfo, lstWorkSummary, bOK, bNG);
                             }
                             iDGVcheckCount = 0;

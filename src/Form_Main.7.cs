@@ -63,7 +63,7 @@ namespace SYNETIX
                         {
                             // This is reached only when the folder survived and still holds .sdt
                             // files. Any other delete failure is not reported.
-                            _ = CommonDefine.LogWriteLine("ERR", er.HResult, er.Message);
+                            CommonDefine.LogWriteLine("ERR", er.HResult, er.Message);
                             _ = MessageBox.Show(Properties.Resources.MSG_FMN47, Properties.Resources.CMNstrMsgCaptionErr, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }

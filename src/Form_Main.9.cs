@@ -6,8 +6,6 @@ using System.Timers;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
-using QUATEMEX_IF;
-using QUATEMEX_ASB;
 
 using SYNETIX.Properties;
 

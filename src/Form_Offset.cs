@@ -246,9 +246,8 @@ namespace SYNETIX
                         // size, and that row's first band whose upper limit exceeds the shut-off
                         // torque. It inverts dCT = alpha * CTindv and dDT = DTindv + beta *
                         // CTindv. Example: dCT 1.1, dDT 5, alpha 1.1 and beta 2 give CTindv 1.0
-                        // and DTindv 3.0. iBoltSize stays at the constructor's 0 in this form, so
-                        // only rows with bolt size 0 match. When nothing matches, both values stay
-                        // 0 and are checked as 0.
+                        // and DTindv 3.0. When nothing matches, both values stay 0 and are checked
+                        // as 0.
                         int iTableCount = this.stIVtableInfo.stIVtableHeader.iCount;
                         int iSocketLengthIndex = -1;
                         dCTDTprev = new double[2];
@@ -654,10 +653,14 @@ namespace SYNETIX
         private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The index serves both as the socket length value and as the index into
-            // lstShutOffParam. comboBox_BoltSize is wired here too, but only comboBox_SocketLength
-            // is read.
-            stOffsetSettings.iSocketLength = this.comboBox_SocketLength.SelectedIndex;
-            stOffsetSettings.iConstantSpeed = CommonDefine.lstShutOffParam[this.stOffsetSettings.iSocketLength];
+            // lstShutOffParam. comboBox_BoltSize is wired here too and keeps the bolt size.
+            if (sender == this.comboBox_BoltSize)
+                stOffsetSettings.iBoltSize = this.comboBox_BoltSize.SelectedIndex;
+            else
+            {
+                stOffsetSettings.iSocketLength = this.comboBox_SocketLength.SelectedIndex;
+                stOffsetSettings.iConstantSpeed = CommonDefine.lstShutOffParam[this.stOffsetSettings.iSocketLength];
+            }
 
             if (iState == OffsetState.State1)
             {
@@ -1039,7 +1042,7 @@ namespace SYNETIX
                 control.Text = strTorq;
                 decimal dModeMin = 0;
                 decimal dModeMax = 0;
-                if (CommonDefine.CheckInputRange(this.editListParamRange, control, out dModeMin, out dModeMax) == CommonDefine.SYNETIX_RESULT.NG)
+                if (CommonDefine.CheckInputRange(this.editListParamRange, control, ref dModeMin, ref dModeMax) == CommonDefine.SYNETIX_RESULT.NG)
                 {
                     string strMessage = dModeMin.ToString("F1") + " – " + dModeMax.ToString("F1");
                     strMessage = Properties.Resources.MSG_FHD03.Replace(CommonDefine.REPLACE_RANGE, strMessage);
@@ -1180,7 +1183,7 @@ namespace SYNETIX
                 int iCopyFiles = 0;
                 List<CommonDefine.CopyDirInfo> lstCopyDirInfo = new List<CommonDefine.CopyDirInfo>();
                 CommonDefine.CopyDirectory(this.strOffsetAcquireFolder, this.strOffsetHistoryFolder, false, false, false,
-                                           out iCopyFiles, out lstCopyDirInfo);
+                                           ref iCopyFiles, ref lstCopyDirInfo);
             }
             CommonDefine.MakeWorkList(this.strOffsetHistoryFolder, ref lstWorkSummary);
             iSelectedWorkNumber = -1;
@@ -1689,9 +1692,9 @@ namespace SYNETIX
         {
             string strTorq = txtBox.Text;
             txtBox.Text = strTorq;
-            decimal dModeMin;
-            decimal dModeMax;
-            if (CommonDefine.CheckInputRange(this.editListParamRange, txtBox, out dModeMin, out dModeMax) == CommonDefine.SYNETIX_RESULT.NG)
+            decimal dModeMin = 0;
+            decimal dModeMax = 0;
+            if (CommonDefine.CheckInputRange(this.editListParamRange, txtBox, ref dModeMin, ref dModeMax) == CommonDefine.SYNETIX_RESULT.NG)
             {
                 return false;
             }

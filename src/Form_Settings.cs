@@ -702,11 +702,11 @@ namespace SYNETIX {
         private void RetBackColorCTDT(TextBox tb) {
             string tbName = tb.Name;
 
-            if (!tbName.Equals("textBox_TorqueOffsetCT")) {
+            if (!tbName.Equals("textBox_OffsetCT")) {
                 TextBox_Leave(textBox_OffsetCT, new EventArgs());
             }
 
-            if (!tbName.Equals("textBox_TorqueOffsetDT")) {
+            if (!tbName.Equals("textBox_OffsetDT")) {
                 TextBox_Leave(textBox_OffsetDT, new EventArgs());
             }
 
@@ -1007,7 +1007,7 @@ namespace SYNETIX {
             //ã€€æ–‡å­—ãªã—ã®å ´åˆã¯ã€ç¯„å›²å†…ã®å€¤ã‚’ã‚»ãƒƒãƒˆã™ã‚‹
             string tbString = txtBox.Text;
             //å°æ•°ç‚¹ä¿®æ­£
-            if (txtBox.Name.Equals("textBox_SnugPointDetectionThreshold")) {
+            if (txtBox.Name.Equals("textBox_SnugPointThreshold")) {
                 CommonDefine.DecimalCheck(ref tbString, true);
             }
             else if (txtBox.Name.Equals("textBox_SnugPointTorque")) {

@@ -13,7 +13,7 @@ namespace SYNETIX
         /// </summary>
         static private bool bUsingInstaller = true;
         /// <summary>
-        /// While false, the tool list disables Setting for tools in PAULI_RA27A mode.
+        /// While false, the tool list disables Setting for tools in F_MODE.
         /// </summary>
         static private bool bParamFmode = false;
         static private bool bWTCheckMode = false;

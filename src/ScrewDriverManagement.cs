@@ -54,7 +54,7 @@ namespace SYNETIX
             private readonly int _iListNumber;
             private readonly string _strSelectSerialNumber;
 
-            public ToolInfoEventArgs(ScrewDriverComm.Result rTJA, List<ToolInformation> lstTJA, int iTJA, int iLN, string strSSN)
+            public ToolInfoEventArgs(ScrewDriverComm.Result rTJA, List<ToolInformation> lstTJA, int iTJA, int iLN, string strSSN = null)
             {
                 this._rRt = rTJA;
                 this._lstTinfo = lstTJA;
@@ -278,7 +278,7 @@ namespace SYNETIX
         /// first run, otherwise ToolInfoPlugEvent with code 1. Both events are invoked without a
         /// null check, so a handler must be attached beforehand.
         /// </summary>
-        public async void MakeToolList(string strFolderPath, bool bFirst, bool bUAT)
+        public async void MakeToolList(string strFolderPath, bool bFirst = false, bool bUAT = false)
         {
 
             this.strHistoryFolderPath = strFolderPath;             //履歴データ：親フォルダパス
@@ -867,7 +867,7 @@ namespace SYNETIX
 
 
         //履歴
-        async public Task<ScrewDriverResult> GetWorkInfoFromTool(string strCOMport, string strSno, string strFname)
+        async public Task<ScrewDriverResult> GetWorkInfoFromTool(string strCOMport, string strSno, string strFname = null)
         {
             // Reads the whole history in one exchange and writes one file per record under history
             // root\serial\folder name. The dialog text and icon are returned to the caller rather
@@ -2556,9 +2556,9 @@ namespace SYNETIX
                                     strWarning = SYNETIX.Properties.Resources.MSG_FDO07 + Environment.NewLine + SYNETIX.Properties.Resources.MSG_FDO08 + Environment.NewLine;
                                     strWarning = strWarning + SYNETIX.Properties.Resources.MSG_FDO09 + Environment.NewLine + SYNETIX.Properties.Resources.MSG_FDO10 + Environment.NewLine;
                                     strWarning = strWarning + SYNETIX.Properties.Resources.MSG_FDO11;
-                                    Form_MessageDialog fmMsgBox = new Form_MessageDialog(SYNETIX.Properties.Resources.CMNstrMsgCaptionWarning, strWarning, "", SYNETIX.Properties.Resources.CMNbtnOK, false, false, true);
-                                    fmMsgBox.ShowDialog(_owner);
-                                    fmMsgBox.Dispose();
+                                    Form_MessageDialog fmMsgBoxWarning = new Form_MessageDialog(SYNETIX.Properties.Resources.CMNstrMsgCaptionWarning, strWarning, "", SYNETIX.Properties.Resources.CMNbtnOK, false, false, true);
+                                    fmMsgBoxWarning.ShowDialog(_owner);
+                                    fmMsgBoxWarning.Dispose();
                                     this.StateParing = STATE_TOOLPARING.STATE_CONFIRM_RTC;
                                 }
                             }

@@ -190,7 +190,7 @@ namespace SYNETIX
             return CommonDefine.SYNETIX_RESULT.OK;
         }
         //初期化
-        public CommonDefine.SYNETIX_RESULT Initialize(ref ParameterInfo pInfo, bool bDisplay)
+        public CommonDefine.SYNETIX_RESULT Initialize(ref ParameterInfo pInfo, bool bDisplay = false)
         {
             if (bDisplay)
             {

@@ -281,7 +281,7 @@ namespace SYNETIX
             // only once per text change.
             if (tb.Name.Contains("Torque") && bEditing && bCTDTCheck)
             {
-                Dictionary<string, List<CommonDefine.PramRange>> DicInfo = editListParamRange;
+                List<ParameterRange.ParamRange> DicInfo = editListParamRange;
                 string strErrMsg = "";
 
                 if (!CommonDefine.CheckCTDT(DicInfo, _paramEditInfo.TorqueOffsetCT, _paramEditInfo.TorqueOffsetDT, _paramEditInfo, ref strErrMsg))
@@ -1112,7 +1112,7 @@ namespace SYNETIX
             SetParameterInfo();             //GUIパラメータを内部パラメータに反映
 
             //トルク波形ボタンクリック
-            ButtonClickEvent(this, new CommonDefine.ButtonClickEventArgs((int)ButtonType.サイマルボタン, -1, _paramEditInfo, (int)SYNETIX.CommonDefine.ParameterCategolyCode.ソフトパラメータ));
+            ButtonClickEvent(this, new CommonDefine.ButtonClickEventArgs(CommonDefine.BUTTON_SIMULATE, -1, _paramEditInfo, CommonDefine.UC_PARAMETER));
         }
 
         private
@@ -1130,7 +1130,7 @@ namespace SYNETIX
             SetParameterInfo(false);        //GUIパラメータを内部パラメータに反映
 
             //グラフから設定ボタンクリック
-            ButtonClickEvent(this, new CommonDefine.ButtonClickEventArgs((int)ButtonType.グラフから設定ボタン, -1, _paramEditInfo, (int)SYNETIX.CommonDefine.ParameterCategolyCode.ソフトパラメータ));
+            ButtonClickEvent(this, new CommonDefine.ButtonClickEventArgs(CommonDefine.BUTTON_GRAPH, -1, _paramEditInfo, CommonDefine.UC_PARAMETER));
         }        
     }
 }

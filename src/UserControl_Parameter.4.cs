@@ -1,4 +1,3 @@
-using DO;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -13,6 +13,15 @@ namespace SYNETIX
         /// </summary>
         public delegate void ButtonClickEventHandler(object sender, CommonDefine.ButtonClickEventArgs e);
 
+        /// <summary>
+        /// Kind of the shown parameters; compared with HistParaListInfo.iType.
+        /// </summary>
+        enum editTypeParam
+        {
+            Connect = -1,
+            History = 1,
+        }
+
         enum TEMP_SET_OF_TEXTBOX
         {
             textBox_TorqueMax, textBox_TorqueMin,

@@ -102,7 +102,7 @@ namespace SYNETIX
                 {
                     ToolInformation clsTmp = new ToolInformation();
                     clsTmp.Enable = false;
-                    clsTmp.Type = CommonDefine.E_TOOL_ICON.Connect;
+                    clsTmp.Type = ToolInformation.TYPE_Tool;
                     uctrTT[iCnt] = new UserControl_ToolTag(clsTmp);
                 }
                 tableLayoutPanel_ToolList.Controls.Add(uctrTT[iCnt], 0, iCnt);
@@ -172,7 +172,7 @@ namespace SYNETIX
                     {
                         ToolInformation clsTmp = new ToolInformation();
                         clsTmp.Enable = false;
-                        clsTmp.Type = CommonDefine.E_TOOL_ICON.Connect;
+                        clsTmp.Type = ToolInformation.TYPE_Tool;
                         uctrTT[iCnt].ViewTag(clsTmp);
                     }
                     PutBackColor(iCnt);
@@ -238,9 +238,9 @@ namespace SYNETIX
                     int iMode = lstToolInfor[iNOO].ParameterInfo.ToolMode;
                     bool boolMode = Enum.IsDefined(typeof(ParameterInfo.TOOL_MODE), iMode);
 
-                    // Setting stays disabled for modes not in TOOL_MODE, and for PAULI_RA27A
+                    // Setting stays disabled for modes not in TOOL_MODE, and for F_MODE
                     // unless ParamFmode is on.
-                    if (ProjectSettings.ParamFmode == false && iMode == (int)ParameterInfo.TOOL_MODE.PAULI_RA27A)
+                    if (ProjectSettings.ParamFmode == false && iMode == (int)ParameterInfo.TOOL_MODE.F_MODE)
                     {
                         boolMode = false;
                     }
@@ -255,7 +255,7 @@ namespace SYNETIX
                     else iMenuShowDelay++;
                 }
                 else if (iNOO == iNObfo && iNOO < iToolNumber && lstToolInfor[iNOO].Connected == false
-                    && lstToolInfor[iNOO].Type == CommonDefine.E_TOOL_ICON.Connect)
+                    && lstToolInfor[iNOO].Type == ToolInformation.TYPE_Tool)
                 {
                     if (iMenuShowDelay >= TIMEshowdelay)
                     {
@@ -270,7 +270,7 @@ namespace SYNETIX
                     // While the cursor is inside an open menu, the menu and highlight stay as they
                     // are.
                     if (contextMenuStrip_ToolList.ClientRectangle.Contains(MP1)
-                            && contextMenuStrip_ToolList.ClientRectangle.Contains(MP2) && bCursorInMenu == true)
+                            && contextMenuStrip_ToolListDC.ClientRectangle.Contains(MP2) && bCursorInMenu == true)
                         ;
                     else
                     {
@@ -312,7 +312,7 @@ namespace SYNETIX
                 }
             }
             else if (contextMenuStrip_ToolList.ClientRectangle.Contains(MP1)
-                            || contextMenuStrip_ToolList.ClientRectangle.Contains(MP2))
+                            || contextMenuStrip_ToolListDC.ClientRectangle.Contains(MP2))
                 ;
             else if (iNObfo >= 0)
             {
@@ -333,7 +333,7 @@ namespace SYNETIX
         {
             if (iNO >= 0 && iNO < iToolNumber)
             {
-                if (lstToolInfor[iNO].Type == CommonDefine.E_TOOL_ICON.Add)
+                if (lstToolInfor[iNO].Type == ToolInformation.TYPE_OpenTool)
                 {
                     uctrTT[iNO].ForeColor = CommonDefine.UCtlDisableForeColor;
 
@@ -369,13 +369,13 @@ namespace SYNETIX
         private void settingToolStripMenuItem_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
-                ButtonClickEvent(this, new CommonDefine.ButtonClickEventArgs(CommonDefine.E_BUTTON.Setting, iNObfo));
+                ButtonClickEvent(this, new CommonDefine.ButtonClickEventArgs(CommonDefine.MENUSTRIP_SETTING, iNObfo, null, CommonDefine.UC_TOOLLIST));
         }
 
         private void deviceOptionToolStripMenuItem_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
-                ButtonClickEvent(this, new CommonDefine.ButtonClickEventArgs(CommonDefine.E_BUTTON.DeviceOption, iNObfo));
+                ButtonClickEvent(this, new CommonDefine.ButtonClickEventArgs(CommonDefine.MENUSTRIP_DEVICE, iNObfo, null, CommonDefine.UC_TOOLLIST));
         }
 
         void SetAllTextInForm()
@@ -409,13 +409,13 @@ namespace SYNETIX
         private void deleteToolStripMenuItem_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
-                ButtonClickEvent(this, new CommonDefine.ButtonClickEventArgs(CommonDefine.E_BUTTON.deleteToolList, iNObfo));
+                ButtonClickEvent(this, new CommonDefine.ButtonClickEventArgs(CommonDefine.MENUSTRIP_DELETE, iNObfo, null, CommonDefine.UC_TOOLLIST));
         }
 
         private void hideToolStripMenuItem_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
-                ButtonClickEvent(this, new CommonDefine.ButtonClickEventArgs(CommonDefine.E_BUTTON.hide, iNObfo));
+                ButtonClickEvent(this, new CommonDefine.ButtonClickEventArgs(CommonDefine.MENUSTRIP_HIDE, iNObfo, null, CommonDefine.UC_TOOLLIST));
         }
 
         /// <summary>

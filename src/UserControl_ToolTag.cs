@@ -40,7 +40,7 @@ namespace SYNETIX
 
             if (bEnable == true)
             {
-                if (clsTI.Type == CommonDefine.E_TOOL_ICON.Connect)
+                if (clsTI.Type == ToolInformation.TYPE_Tool)
                 {
                     label_ModelNumber.Text = clsTI.ModelNumber;
                     label_ModelNumber.Visible = true;
@@ -101,7 +101,7 @@ namespace SYNETIX
             label_Disconnected.Text
                 = Resources.UTTlblDisconnected;
 
-            if(iType == CommonDefine.E_TOOL_ICON.Add)
+            if(iType == ToolInformation.TYPE_OpenTool)
                 label_ModelNumber.Text
                     = Resources.FMNstrOpenTool;
         }
