@@ -1722,6 +1722,7 @@ namespace SYNETIX
                     if ((clsWS.DataID & 15) != 12)
                     {
                         clsWInfo.WaveData = lstWaveData;
+                        clsWInfo.Summary = clsWS;
                         Form_HistoryDetails clsWaveForm = new Form_HistoryDetails(this.clsToolInfo, clsWInfo, lstWorkSummary,
                                                                                   false,
                                                                                   false,
