@@ -157,6 +157,9 @@ namespace SYNETIX
         public void RenewalTablePanel(List<HistParaListInfo> lstHPinfo, int iSel)
         {
             EndHover();
+            // A rename still open is dropped; the owner hears of it as a rename with nothing to
+            // apply.
+            bool bWasEditing = IsEditing();
             foreach (UserControl_HistoryTag tag in lstTag)
                 tag.CancelEditTagName();
 
@@ -204,6 +207,9 @@ namespace SYNETIX
             tableLayoutPanel_List.ResumeLayout();
             tableLayoutPanel_List.Visible = true;
             ShowRow(iSelectedNumber);
+
+            if (bWasEditing)
+                ChangeTagNameEvent?.Invoke(this, new UserControl_HistoryTag.ChangeTagNameEventArgs(-1, ""));
         }
 
         /// <summary>
