@@ -253,19 +253,6 @@ namespace SYNETIX
 				return;
 			}
 			string strNewSN = strSerialNumber.Substring(0, SERIAL_MODEL_LENGTH) + textBox_Serial.Text;
-			// The serial number names the tool's history folder, which is listed only when the
-			// last 8 characters are digits.
-			if (!CommonDefine.CheckToolFolderName(strNewSN))
-			{
-				CommonDefine.ShowMessage("The serial number must be 8 digits.", textBox_Serial);
-				return;
-			}
-			if (strNewSN != strSerialNumber
-				&& lstToolInfo.Exists(n => n.Type == ToolInformation.TYPE_Tool && n.SerialNumber == strNewSN))
-			{
-				CommonDefine.ShowMessage("Another tool in the tool list has this serial number.", textBox_Serial);
-				return;
-			}
 
 			await RunToolJob(async () =>
 			{

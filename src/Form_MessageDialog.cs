@@ -167,8 +167,10 @@ namespace SYNETIX
         /// </summary>
         private void LayoutDialog()
         {
+            // Visible reads false until the form is shown, so the icon is known by its image.
+            bool bIcon = this.pictureBox_Icon.Image != null;
             int x = MARGIN;
-            if (this.pictureBox_Icon.Visible)
+            if (bIcon)
             {
                 x = this.pictureBox_Icon.Right + 12;
             }
@@ -214,7 +216,7 @@ namespace SYNETIX
                 iButtonsWidth += btn.Width + 6;
             }
 
-            int iContentBottom = Math.Max(this.panel_Message.Bottom, this.pictureBox_Icon.Visible ? this.pictureBox_Icon.Bottom : 0);
+            int iContentBottom = Math.Max(this.panel_Message.Bottom, bIcon ? this.pictureBox_Icon.Bottom : 0);
             int iClientWidth = Math.Max(this.panel_Message.Right + MARGIN, iButtonsWidth + 2 * MARGIN);
             this.ClientSize = new Size(Math.Max(iClientWidth, 280), iContentBottom + MARGIN + this.panel_Button.Height);
 

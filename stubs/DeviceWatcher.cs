@@ -58,7 +58,7 @@ namespace SYNETIX
                 }
                 catch (Exception)
                 {
-                    // A file being edited right now; look again next time.
+                    // The folder could not be listed; look again next time.
                     continue;
                 }
                 bool bRemoved = lstLastCaption.Except(lstNow).Any();

@@ -51,8 +51,8 @@ namespace SYNETIX
         }
 
         /// <summary>
-        /// Every tool file in the folder that names a port. An unreadable file throws, so a caller
-        /// comparing snapshots can skip that round.
+        /// Every tool file in the folder that names a port. A file that cannot be read or parsed
+        /// is left out, like a tool that does not enumerate.
         /// </summary>
         public static List<SimulatedTool> LoadAll()
         {
@@ -63,7 +63,15 @@ namespace SYNETIX
             }
             foreach (string strFile in Directory.GetFiles(Folder, "*" + EXT_TOOL).OrderBy(s => s, StringComparer.Ordinal))
             {
-                SimulatedTool st = Load(strFile);
+                SimulatedTool st;
+                try
+                {
+                    st = Load(strFile);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
                 if (st.Port != "" && !lstTool.Exists(n => n.Port == st.Port))
                 {
                     lstTool.Add(st);
