@@ -39,8 +39,12 @@ namespace SYNETIX
                         Directory.CreateDirectory(strDir);
                     swLog = new StreamWriter(strFileName, true, new UTF8Encoding(false));
                     swLog.AutoFlush = true;
-                    foreach (string strLine in lstPending)
-                        swLog.WriteLine(strLine);
+                    // After a Stop there is nothing pending.
+                    if (lstPending != null)
+                    {
+                        foreach (string strLine in lstPending)
+                            swLog.WriteLine(strLine);
+                    }
                 }
                 catch (Exception)
                 {

@@ -58,7 +58,7 @@ namespace SYNETIX.Tests
         [Fact]
         public void SdtFileSavedFromToolListsAndReadsWithItsValues()
         {
-            string folder = Path.Combine(Ui.NewDataFolder(), CommonDefine.STR_HISTORY, "NH2XC12345678");
+            string folder = Path.Combine(Ui.NewDataFolder(), CommonDefine.STR_HISTORY, "NH2XC12345678", "20250314150926");
             string[] onlyRead = { "CTforView", "DTforView" };
             FieldInfo[] stored = typeof(WorkSummary).GetFields()
                 .Where(f => !f.IsLiteral && f.FieldType.IsPrimitive && !onlyRead.Contains(f.Name)).ToArray();
