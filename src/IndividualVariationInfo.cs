@@ -237,7 +237,7 @@ namespace SYNETIX
 
                                         dwork = double.Parse(strRBuf[3]);
                                         clsIVT.arystIVtableBody[iTableCount].arystCcoefficient[iPointNo - 1].dAlpha = dwork;
-                                        clsIVT.arystIVtableBody[iTableCount].arystCcoefficient[iPointNo - 1].sAlpha = (short)(dwork * 1000.0);
+                                        clsIVT.arystIVtableBody[iTableCount].arystCcoefficient[iPointNo - 1].sAlpha = (short)Math.Round(dwork * 1000.0);
 
                                         // Beta is parsed as a short, so a decimal beta throws and
                                         // the whole read fails.
