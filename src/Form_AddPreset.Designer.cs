@@ -31,24 +31,25 @@ namespace SYNETIX
             // label_Model
             // 
             this.label_Model.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label_Model.Location = new System.Drawing.Point(20, 16);
+            this.label_Model.Location = new System.Drawing.Point(200, 16);
             this.label_Model.Name = "label_Model";
-            this.label_Model.Size = new System.Drawing.Size(380, 18);
+            this.label_Model.Size = new System.Drawing.Size(200, 18);
             this.label_Model.TabIndex = 0;
+            this.label_Model.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // label_Name
             // 
             this.label_Name.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label_Name.Location = new System.Drawing.Point(20, 42);
+            this.label_Name.Location = new System.Drawing.Point(20, 16);
             this.label_Name.Name = "label_Name";
-            this.label_Name.Size = new System.Drawing.Size(380, 18);
+            this.label_Name.Size = new System.Drawing.Size(180, 18);
             this.label_Name.TabIndex = 1;
             this.label_Name.Text = "Name";
             // 
             // textBox_Name
             // 
             this.textBox_Name.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBox_Name.Location = new System.Drawing.Point(20, 62);
+            this.textBox_Name.Location = new System.Drawing.Point(20, 36);
             this.textBox_Name.Name = "textBox_Name";
             this.textBox_Name.Size = new System.Drawing.Size(380, 22);
             this.textBox_Name.TabIndex = 2;
@@ -56,7 +57,7 @@ namespace SYNETIX
             // label_Comment
             // 
             this.label_Comment.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label_Comment.Location = new System.Drawing.Point(20, 96);
+            this.label_Comment.Location = new System.Drawing.Point(20, 70);
             this.label_Comment.Name = "label_Comment";
             this.label_Comment.Size = new System.Drawing.Size(380, 18);
             this.label_Comment.TabIndex = 3;
@@ -65,7 +66,7 @@ namespace SYNETIX
             // textBox_Comment
             // 
             this.textBox_Comment.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBox_Comment.Location = new System.Drawing.Point(20, 116);
+            this.textBox_Comment.Location = new System.Drawing.Point(20, 90);
             this.textBox_Comment.Name = "textBox_Comment";
             this.textBox_Comment.Size = new System.Drawing.Size(380, 22);
             this.textBox_Comment.TabIndex = 4;
@@ -74,7 +75,7 @@ namespace SYNETIX
             // 
             this.pictureBox1.BackColor = System.Drawing.SystemColors.ActiveBorder;
             this.pictureBox1.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pictureBox1.Location = new System.Drawing.Point(0, 156);
+            this.pictureBox1.Location = new System.Drawing.Point(0, 130);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(420, 50);
             this.pictureBox1.TabIndex = 7;
@@ -86,7 +87,7 @@ namespace SYNETIX
             this.button_Add.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.button_Add.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.button_Add.ForeColor = System.Drawing.SystemColors.ControlLightLight;
-            this.button_Add.Location = new System.Drawing.Point(226, 163);
+            this.button_Add.Location = new System.Drawing.Point(226, 137);
             this.button_Add.Name = "button_Add";
             this.button_Add.Size = new System.Drawing.Size(84, 37);
             this.button_Add.TabIndex = 5;
@@ -100,7 +101,7 @@ namespace SYNETIX
             this.button_Cancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.button_Cancel.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.button_Cancel.ForeColor = System.Drawing.SystemColors.ControlLightLight;
-            this.button_Cancel.Location = new System.Drawing.Point(316, 163);
+            this.button_Cancel.Location = new System.Drawing.Point(316, 137);
             this.button_Cancel.Name = "button_Cancel";
             this.button_Cancel.Size = new System.Drawing.Size(84, 37);
             this.button_Cancel.TabIndex = 6;
@@ -113,7 +114,7 @@ namespace SYNETIX
             this.AcceptButton = this.button_Add;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.ClientSize = new System.Drawing.Size(420, 206);
+            this.ClientSize = new System.Drawing.Size(420, 180);
             this.Controls.Add(this.button_Cancel);
             this.Controls.Add(this.button_Add);
             this.Controls.Add(this.textBox_Comment);
