@@ -207,6 +207,7 @@ namespace SYNETIX
 			// 
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.ClientSize = new System.Drawing.Size(420, 290);
+			this.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.Controls.Add(this.button_Cancel);
 			this.Controls.Add(this.button_Action);
 			this.Controls.Add(this.label_Message);

@@ -127,8 +127,12 @@ namespace SYNETIX
             }
         }
 
+        /// <summary>
+        /// Shows the message in red; the action button (retry) can be pressed again.
+        /// </summary>
         public void IndicateError(string strMsg)
         {
+            button_Action.Enabled = true;
             label_Message.ForeColor = System.Drawing.Color.Red;
             label_Message.Text = strMsg;
         }
@@ -200,6 +204,10 @@ namespace SYNETIX
                 panel_SerialNO.Visible = false;
                 bSerialInputMode = false;
             }
+            // One press per prompt: the flow reads the entered serial only after this press, so a
+            // second press before the next prompt would replace it. SetActionButtonText and
+            // IndicateError enable the button again.
+            button_Action.Enabled = false;
             RaiseButton(Button.ACTION, strSN);
         }
 

@@ -1,8 +1,8 @@
 // STAND-IN for Windows' device notifications, not part of the real program: Mono never sends
 // WM_DEVICECHANGE. Started by the first port query (System.Management stand-in), it looks at the
-// simulated tools folder every 500 ms; when a tool file appears or leaves it, it delivers
-// WM_DEVICECHANGE (0x8000 arrival, 0x8004 removal) to the main window's WndProc on its UI thread,
-// as Windows does.
+// simulated tools folder every 500 ms; when a tool file has appeared or left since the program's
+// last port query, it delivers WM_DEVICECHANGE (0x8000 arrival, 0x8004 removal) to the main
+// window's WndProc on its UI thread, as Windows does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,17 +29,18 @@ namespace SYNETIX
         }
 
         /// <summary>
-        /// Starts once; lstCaption is what the program has just seen.
+        /// Called with every port query; lstCaption is what the program has just seen, so only
+        /// later changes are sent. Starts the watch on the first call.
         /// </summary>
         public static void Start(List<string> lstCaption)
         {
             lock (objLock)
             {
+                lstLastCaption = new List<string>(lstCaption);
                 if (thWatch != null)
                 {
                     return;
                 }
-                lstLastCaption = new List<string>(lstCaption);
                 thWatch = new Thread(Watch);
                 thWatch.IsBackground = true;
                 thWatch.Start();
@@ -61,8 +62,13 @@ namespace SYNETIX
                     // The folder could not be listed; look again next time.
                     continue;
                 }
-                bool bRemoved = lstLastCaption.Except(lstNow).Any();
-                bool bArrived = lstNow.Except(lstLastCaption).Any();
+                bool bRemoved;
+                bool bArrived;
+                lock (objLock)
+                {
+                    bRemoved = lstLastCaption.Except(lstNow).Any();
+                    bArrived = lstNow.Except(lstLastCaption).Any();
+                }
                 if (!bRemoved && !bArrived)
                 {
                     continue;
@@ -81,7 +87,10 @@ namespace SYNETIX
                 {
                     Deliver(fm, DBT_DEVICEARRIVAL);
                 }
-                lstLastCaption = lstNow;
+                lock (objLock)
+                {
+                    lstLastCaption = lstNow;
+                }
             }
         }
 

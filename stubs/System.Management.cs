@@ -2,7 +2,8 @@
 // NotImplementedException in ManagementObjectSearcher, and this machine has no tool to find.
 // Only what GetToolCOMportList uses. The Win32_PnPEntity query is answered with one serial port
 // device per simulated tool (SimulatedTool.cs): Caption "USB Serial Device (COMn)", DeviceID with
-// the tool's vendor and product IDs. The first query also starts DeviceWatcher (plug and unplug).
+// the tool's vendor and product IDs. Each query also tells DeviceWatcher (plug and unplug) what the
+// program saw; the first starts it.
 using System.Collections.Generic;
 using SYNETIX;
 
