@@ -48,13 +48,13 @@ namespace SYNETIX
             this.label_Comment.AutoEllipsis = true;
             this.label_Comment.Location = new System.Drawing.Point(12, 38);
             this.label_Comment.Name = "label_Comment";
-            this.label_Comment.Size = new System.Drawing.Size(530, 18);
+            this.label_Comment.Size = new System.Drawing.Size(660, 18);
             this.label_Comment.TabIndex = 1;
             this.label_Comment.Text = "Comment";
             // 
             // button_Back
             // 
-            this.button_Back.Location = new System.Drawing.Point(612, 10);
+            this.button_Back.Location = new System.Drawing.Point(682, 10);
             this.button_Back.Name = "button_Back";
             this.button_Back.Size = new System.Drawing.Size(40, 26);
             this.button_Back.TabIndex = 2;
@@ -66,7 +66,7 @@ namespace SYNETIX
             // 
             this.comboBox_Record.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBox_Record.FormattingEnabled = true;
-            this.comboBox_Record.Location = new System.Drawing.Point(658, 12);
+            this.comboBox_Record.Location = new System.Drawing.Point(728, 12);
             this.comboBox_Record.Name = "comboBox_Record";
             this.comboBox_Record.Size = new System.Drawing.Size(284, 23);
             this.comboBox_Record.TabIndex = 3;
@@ -74,7 +74,7 @@ namespace SYNETIX
             // 
             // button_Forward
             // 
-            this.button_Forward.Location = new System.Drawing.Point(948, 10);
+            this.button_Forward.Location = new System.Drawing.Point(1018, 10);
             this.button_Forward.Name = "button_Forward";
             this.button_Forward.Size = new System.Drawing.Size(40, 26);
             this.button_Forward.TabIndex = 4;
@@ -98,7 +98,7 @@ namespace SYNETIX
             this.dataGridView_Summary.ReadOnly = true;
             this.dataGridView_Summary.RowHeadersVisible = false;
             this.dataGridView_Summary.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dataGridView_Summary.Size = new System.Drawing.Size(330, 510);
+            this.dataGridView_Summary.Size = new System.Drawing.Size(400, 510);
             this.dataGridView_Summary.TabIndex = 5;
             // 
             // Column_Item
@@ -106,7 +106,7 @@ namespace SYNETIX
             this.Column_Item.Name = "Column_Item";
             this.Column_Item.ReadOnly = true;
             this.Column_Item.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.Column_Item.Width = 170;
+            this.Column_Item.Width = 250;
             // 
             // Column_Value
             // 
@@ -118,7 +118,7 @@ namespace SYNETIX
             // panel_GraphTime
             // 
             this.panel_GraphTime.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panel_GraphTime.Location = new System.Drawing.Point(352, 64);
+            this.panel_GraphTime.Location = new System.Drawing.Point(422, 64);
             this.panel_GraphTime.Name = "panel_GraphTime";
             this.panel_GraphTime.Size = new System.Drawing.Size(636, 250);
             this.panel_GraphTime.TabIndex = 6;
@@ -127,7 +127,7 @@ namespace SYNETIX
             // panel_GraphAngle
             // 
             this.panel_GraphAngle.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panel_GraphAngle.Location = new System.Drawing.Point(352, 324);
+            this.panel_GraphAngle.Location = new System.Drawing.Point(422, 324);
             this.panel_GraphAngle.Name = "panel_GraphAngle";
             this.panel_GraphAngle.Size = new System.Drawing.Size(636, 250);
             this.panel_GraphAngle.TabIndex = 7;
@@ -135,7 +135,7 @@ namespace SYNETIX
             // 
             // button_ExportCsv
             // 
-            this.button_ExportCsv.Location = new System.Drawing.Point(352, 588);
+            this.button_ExportCsv.Location = new System.Drawing.Point(422, 588);
             this.button_ExportCsv.Name = "button_ExportCsv";
             this.button_ExportCsv.Size = new System.Drawing.Size(120, 32);
             this.button_ExportCsv.TabIndex = 8;
@@ -145,7 +145,7 @@ namespace SYNETIX
             // 
             // button_SaveSdt
             // 
-            this.button_SaveSdt.Location = new System.Drawing.Point(480, 588);
+            this.button_SaveSdt.Location = new System.Drawing.Point(550, 588);
             this.button_SaveSdt.Name = "button_SaveSdt";
             this.button_SaveSdt.Size = new System.Drawing.Size(120, 32);
             this.button_SaveSdt.TabIndex = 9;
@@ -155,7 +155,7 @@ namespace SYNETIX
             // 
             // button_Setting
             // 
-            this.button_Setting.Location = new System.Drawing.Point(608, 588);
+            this.button_Setting.Location = new System.Drawing.Point(678, 588);
             this.button_Setting.Name = "button_Setting";
             this.button_Setting.Size = new System.Drawing.Size(120, 32);
             this.button_Setting.TabIndex = 10;
@@ -165,7 +165,7 @@ namespace SYNETIX
             // 
             // button_Close
             // 
-            this.button_Close.Location = new System.Drawing.Point(868, 588);
+            this.button_Close.Location = new System.Drawing.Point(938, 588);
             this.button_Close.Name = "button_Close";
             this.button_Close.Size = new System.Drawing.Size(120, 32);
             this.button_Close.TabIndex = 11;
@@ -176,7 +176,7 @@ namespace SYNETIX
             // Form_HistoryDetails
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(1000, 632);
+            this.ClientSize = new System.Drawing.Size(1070, 632);
             this.Controls.Add(this.button_Close);
             this.Controls.Add(this.button_Setting);
             this.Controls.Add(this.button_SaveSdt);

@@ -97,6 +97,8 @@ namespace SYNETIX
 
         private void Form_HistoryDetails_Shown(object sender, EventArgs e)
         {
+            // Showing the grid selects its first cell; no row is meant to look picked.
+            dataGridView_Summary.ClearSelection();
             if (bSettingMode)
             {
                 OpenSettings();
@@ -208,8 +210,14 @@ namespace SYNETIX
                 return;
             }
 
-            string strNo = ws.SdtFileName.Replace(CommonDefine.EXT_SDT, "");
-            strNo = strNo.Substring(strNo.LastIndexOf("_") + 1).TrimStart('0');
+            // Form_Offset passes a summary read with ReadSDTfile, which has no file name: the
+            // tool's record number stands in.
+            string strNo = ws.WorkNumber.ToString();
+            if (ws.SdtFileName != null)
+            {
+                strNo = ws.SdtFileName.Replace(CommonDefine.EXT_SDT, "");
+                strNo = strNo.Substring(strNo.LastIndexOf("_") + 1).TrimStart('0');
+            }
             string strDate;
             if (Properties.Resources.CMNstrLanguage.Equals(CommonDefine.LANGUAGE_JP))
             {
@@ -242,6 +250,7 @@ namespace SYNETIX
             AddSummaryRow(18, CommonDefine.ChangeUnitTorqueVal(ws.CTinTool).ToString("F2"));
             AddSummaryRow(19, CommonDefine.ChangeUnitTorqueVal(ws.DTinTool).ToString("F2"));
             AddSummaryRow(37, CommonDefine.Code2ErrMessage((int)ws.ErrorMessage, lstErrorMsg));
+            dataGridView_Summary.ClearSelection();
         }
 
         private int AddSummaryRow(int iTitle, string strValue)
@@ -249,7 +258,8 @@ namespace SYNETIX
             string strTitle = Form_Main.ColumnTitle[iTitle];
             if (strTitle != null)
             {
-                strTitle = strTitle.Replace(Environment.NewLine, " ");
+                // Two-line titles ("NOK " + NewLine + "Message") go on one line.
+                strTitle = strTitle.Replace(Environment.NewLine, " ").Replace("  ", " ");
             }
             return dataGridView_Summary.Rows.Add(strTitle, strValue);
         }
