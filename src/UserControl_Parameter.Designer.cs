@@ -225,7 +225,7 @@ namespace SYNETIX
             panel_ModelType.Controls.Add(label40);
             panel_ModelType.Location = new Point(1, 1);
             panel_ModelType.Name = "panel_ModelType";
-            panel_ModelType.Size = new Size(812, 42);
+            panel_ModelType.Size = new Size(698, 42);
             panel_ModelType.TabIndex = 0;
 
             // label_ModelNumber
@@ -282,7 +282,7 @@ namespace SYNETIX
             label40.BorderStyle = BorderStyle.FixedSingle;
             label40.Location = new Point(10, 41);
             label40.Name = "label40";
-            label40.Size = new Size(792, 1);
+            label40.Size = new Size(680, 1);
 
             // panel_Mode
             panel_Mode.Controls.Add(label_ModeSetting);
@@ -293,7 +293,7 @@ namespace SYNETIX
             panel_Mode.Controls.Add(label6);
             panel_Mode.Location = new Point(1, 52);
             panel_Mode.Name = "panel_Mode";
-            panel_Mode.Size = new Size(812, 50);
+            panel_Mode.Size = new Size(698, 50);
             panel_Mode.TabIndex = 1;
 
             // label_ModeSetting
@@ -346,7 +346,7 @@ namespace SYNETIX
             label6.BorderStyle = BorderStyle.FixedSingle;
             label6.Location = new Point(10, 49);
             label6.Name = "label6";
-            label6.Size = new Size(792, 1);
+            label6.Size = new Size(680, 1);
 
             // panel_Torque
             panel_Torque.Controls.Add(label_ItemTorque);
@@ -371,7 +371,7 @@ namespace SYNETIX
             panel_Torque.Controls.Add(label9);
             panel_Torque.Location = new Point(1, 110);
             panel_Torque.Name = "panel_Torque";
-            panel_Torque.Size = new Size(812, 422);
+            panel_Torque.Size = new Size(698, 422);
             panel_Torque.TabIndex = 2;
 
             // label_ItemTorque
@@ -408,9 +408,10 @@ namespace SYNETIX
             // button_TorqueSimulate
             button_TorqueSimulate.FlatStyle = FlatStyle.Flat;
             button_TorqueSimulate.UseVisualStyleBackColor = false;
-            button_TorqueSimulate.Location = new Point(600, 30);
+            button_TorqueSimulate.Enabled = false;
+            button_TorqueSimulate.Location = new Point(506, 30);
             button_TorqueSimulate.Name = "button_TorqueSimulate";
-            button_TorqueSimulate.Size = new Size(200, 30);
+            button_TorqueSimulate.Size = new Size(184, 30);
             button_TorqueSimulate.TabIndex = 5;
             button_TorqueSimulate.Click += Button_TorqueSimulate_Click;
             button_TorqueSimulate.EnabledChanged += ontrolParam_EnabledChanged;
@@ -458,14 +459,14 @@ namespace SYNETIX
             textBox_TorqueMaxTolerance.TextAlign = HorizontalAlignment.Right;
             textBox_TorqueMaxTolerance.ReadOnly = true;
             textBox_TorqueMaxTolerance.TabStop = false;
-            textBox_TorqueMaxTolerance.Location = new Point(620, 64);
+            textBox_TorqueMaxTolerance.Location = new Point(600, 64);
             textBox_TorqueMaxTolerance.Name = "textBox_TorqueMaxTolerance";
             textBox_TorqueMaxTolerance.Size = new Size(70, 22);
             textBox_TorqueMaxTolerance.TabIndex = 0;
 
             // label49
             label49.AutoSize = true;
-            label49.Location = new Point(692, 67);
+            label49.Location = new Point(672, 67);
             label49.Name = "label49";
             label49.Text = "%";
 
@@ -512,14 +513,14 @@ namespace SYNETIX
             textBox_TorqueMinTolerance.TextAlign = HorizontalAlignment.Right;
             textBox_TorqueMinTolerance.ReadOnly = true;
             textBox_TorqueMinTolerance.TabStop = false;
-            textBox_TorqueMinTolerance.Location = new Point(620, 94);
+            textBox_TorqueMinTolerance.Location = new Point(600, 94);
             textBox_TorqueMinTolerance.Name = "textBox_TorqueMinTolerance";
             textBox_TorqueMinTolerance.Size = new Size(70, 22);
             textBox_TorqueMinTolerance.TabIndex = 0;
 
             // label50
             label50.AutoSize = true;
-            label50.Location = new Point(692, 97);
+            label50.Location = new Point(672, 97);
             label50.Name = "label50";
             label50.Text = "%";
 
@@ -556,7 +557,7 @@ namespace SYNETIX
             panel_Offset.Controls.Add(label_ZeroPosDT);
             panel_Offset.Location = new Point(0, 126);
             panel_Offset.Name = "panel_Offset";
-            panel_Offset.Size = new Size(812, 248);
+            panel_Offset.Size = new Size(698, 248);
             panel_Offset.TabIndex = 6;
 
             // label_OffsetAuto
@@ -637,9 +638,10 @@ namespace SYNETIX
             // button_Default
             button_Default.FlatStyle = FlatStyle.Flat;
             button_Default.UseVisualStyleBackColor = false;
-            button_Default.Location = new Point(660, 29);
+            button_Default.Enabled = false;
+            button_Default.Location = new Point(566, 29);
             button_Default.Name = "button_Default";
-            button_Default.Size = new Size(140, 28);
+            button_Default.Size = new Size(124, 28);
             button_Default.TabIndex = 2;
             button_Default.Click += button_Default_Click;
             button_Default.EnabledChanged += ontrolParam_EnabledChanged;
@@ -648,7 +650,7 @@ namespace SYNETIX
             label2.BorderStyle = BorderStyle.FixedSingle;
             label2.Location = new Point(10, 64);
             label2.Name = "label2";
-            label2.Size = new Size(792, 1);
+            label2.Size = new Size(680, 1);
 
             // label_OffsetManual
             label_OffsetManual.AutoSize = true;
@@ -700,14 +702,14 @@ namespace SYNETIX
             // trackBar_FineTuneCT
             trackBar_FineTuneCT.Location = new Point(52, 118);
             trackBar_FineTuneCT.Name = "trackBar_FineTuneCT";
-            trackBar_FineTuneCT.Size = new Size(626, 45);
+            trackBar_FineTuneCT.Size = new Size(622, 45);
             trackBar_FineTuneCT.TabIndex = 4;
             trackBar_FineTuneCT.ValueChanged += trackBar_FineTuneCT_ValueChanged;
 
             // button_CTtuneUpPlus
             button_CTtuneUpPlus.FlatStyle = FlatStyle.Flat;
             button_CTtuneUpPlus.UseVisualStyleBackColor = false;
-            button_CTtuneUpPlus.Location = new Point(680, 122);
+            button_CTtuneUpPlus.Location = new Point(672, 122);
             button_CTtuneUpPlus.Name = "button_CTtuneUpPlus";
             button_CTtuneUpPlus.Size = new Size(26, 24);
             button_CTtuneUpPlus.TabIndex = 5;
@@ -724,7 +726,7 @@ namespace SYNETIX
             textBox_TorqueFineTuneCT.TextAlign = HorizontalAlignment.Right;
             textBox_TorqueFineTuneCT.ReadOnly = true;
             textBox_TorqueFineTuneCT.TabStop = false;
-            textBox_TorqueFineTuneCT.Location = new Point(710, 122);
+            textBox_TorqueFineTuneCT.Location = new Point(600, 95);
             textBox_TorqueFineTuneCT.Name = "textBox_TorqueFineTuneCT";
             textBox_TorqueFineTuneCT.Size = new Size(56, 22);
             textBox_TorqueFineTuneCT.TabIndex = 0;
@@ -732,7 +734,7 @@ namespace SYNETIX
 
             // label1
             label1.AutoSize = true;
-            label1.Location = new Point(768, 125);
+            label1.Location = new Point(658, 98);
             label1.Name = "label1";
             label1.Text = "%";
 
@@ -777,14 +779,14 @@ namespace SYNETIX
             // trackBar_FineTuneDT
             trackBar_FineTuneDT.Location = new Point(52, 196);
             trackBar_FineTuneDT.Name = "trackBar_FineTuneDT";
-            trackBar_FineTuneDT.Size = new Size(626, 45);
+            trackBar_FineTuneDT.Size = new Size(622, 45);
             trackBar_FineTuneDT.TabIndex = 7;
             trackBar_FineTuneDT.ValueChanged += trackBar_FineTuneDT_ValueChanged;
 
             // button_DTtuneUpPlus
             button_DTtuneUpPlus.FlatStyle = FlatStyle.Flat;
             button_DTtuneUpPlus.UseVisualStyleBackColor = false;
-            button_DTtuneUpPlus.Location = new Point(680, 200);
+            button_DTtuneUpPlus.Location = new Point(672, 200);
             button_DTtuneUpPlus.Name = "button_DTtuneUpPlus";
             button_DTtuneUpPlus.Size = new Size(26, 24);
             button_DTtuneUpPlus.TabIndex = 8;
@@ -801,7 +803,7 @@ namespace SYNETIX
             textBox_TorqueFineTuneDT.TextAlign = HorizontalAlignment.Right;
             textBox_TorqueFineTuneDT.ReadOnly = true;
             textBox_TorqueFineTuneDT.TabStop = false;
-            textBox_TorqueFineTuneDT.Location = new Point(710, 200);
+            textBox_TorqueFineTuneDT.Location = new Point(600, 173);
             textBox_TorqueFineTuneDT.Name = "textBox_TorqueFineTuneDT";
             textBox_TorqueFineTuneDT.Size = new Size(56, 22);
             textBox_TorqueFineTuneDT.TabIndex = 0;
@@ -809,7 +811,7 @@ namespace SYNETIX
 
             // label_UnitTorque5
             label_UnitTorque5.AutoSize = true;
-            label_UnitTorque5.Location = new Point(768, 203);
+            label_UnitTorque5.Location = new Point(658, 176);
             label_UnitTorque5.Name = "label_UnitTorque5";
 
             // label_ZeroPosDT
@@ -827,7 +829,7 @@ namespace SYNETIX
             panel_TargetWork.Controls.Add(checkBox_Variation);
             panel_TargetWork.Location = new Point(0, 374);
             panel_TargetWork.Name = "panel_TargetWork";
-            panel_TargetWork.Size = new Size(812, 40);
+            panel_TargetWork.Size = new Size(698, 40);
             panel_TargetWork.TabIndex = 7;
 
             // label_Socket
@@ -857,15 +859,15 @@ namespace SYNETIX
 
             // label_Bolt
             label_Bolt.AutoSize = true;
-            label_Bolt.Location = new Point(400, 12);
+            label_Bolt.Location = new Point(390, 12);
             label_Bolt.Name = "label_Bolt";
 
             // comboBox_BoltSize
             comboBox_BoltSize.DrawMode = DrawMode.OwnerDrawFixed;
             comboBox_BoltSize.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBox_BoltSize.Location = new Point(500, 8);
+            comboBox_BoltSize.Location = new Point(460, 8);
             comboBox_BoltSize.Name = "comboBox_BoltSize";
-            comboBox_BoltSize.Size = new Size(100, 23);
+            comboBox_BoltSize.Size = new Size(80, 23);
             comboBox_BoltSize.TabIndex = 1;
             comboBox_BoltSize.SelectionChangeCommitted += comboBox_Param_SelectionChangeCommitted;
             comboBox_BoltSize.DrawItem += comboBox_Peram_DrawItem;
@@ -873,7 +875,7 @@ namespace SYNETIX
             // checkBox_Variation
             checkBox_Variation.AutoSize = true;
             checkBox_Variation.UseVisualStyleBackColor = true;
-            checkBox_Variation.Location = new Point(620, 10);
+            checkBox_Variation.Location = new Point(545, 10);
             checkBox_Variation.Name = "checkBox_Variation";
             checkBox_Variation.TabIndex = 2;
             checkBox_Variation.Click += RBCB_Clicked;
@@ -882,7 +884,7 @@ namespace SYNETIX
             label9.BorderStyle = BorderStyle.FixedSingle;
             label9.Location = new Point(10, 421);
             label9.Name = "label9";
-            label9.Size = new Size(792, 1);
+            label9.Size = new Size(680, 1);
 
             // panel_Angle
             panel_Angle.Controls.Add(label_ItemAngle);
@@ -905,7 +907,7 @@ namespace SYNETIX
             panel_Angle.Controls.Add(label22);
             panel_Angle.Location = new Point(1, 542);
             panel_Angle.Name = "panel_Angle";
-            panel_Angle.Size = new Size(812, 124);
+            panel_Angle.Size = new Size(698, 124);
             panel_Angle.TabIndex = 3;
 
             // label_ItemAngle
@@ -926,7 +928,7 @@ namespace SYNETIX
             pictureBox_AngleError.Image = SystemIcons.Question.ToBitmap();
             pictureBox_AngleError.SizeMode = PictureBoxSizeMode.Zoom;
             pictureBox_AngleError.TabStop = false;
-            pictureBox_AngleError.Location = new Point(360, 32);
+            pictureBox_AngleError.Location = new Point(250, 32);
             pictureBox_AngleError.Name = "pictureBox_AngleError";
             pictureBox_AngleError.Size = new Size(20, 20);
             pictureBox_AngleError.MouseEnter += PictureBox_MouseEnter;
@@ -940,7 +942,7 @@ namespace SYNETIX
             // checkBox_AngleNoLoadUpper
             checkBox_AngleNoLoadUpper.AutoSize = true;
             checkBox_AngleNoLoadUpper.UseVisualStyleBackColor = true;
-            checkBox_AngleNoLoadUpper.Location = new Point(250, 63);
+            checkBox_AngleNoLoadUpper.Location = new Point(220, 63);
             checkBox_AngleNoLoadUpper.Name = "checkBox_AngleNoLoadUpper";
             checkBox_AngleNoLoadUpper.TabIndex = 1;
             checkBox_AngleNoLoadUpper.Click += CheckBox_Clicked;
@@ -951,7 +953,7 @@ namespace SYNETIX
             textBox_AngleNoLoadMax.Multiline = true;
             textBox_AngleNoLoadMax.ShortcutsEnabled = false;
             textBox_AngleNoLoadMax.TextAlign = HorizontalAlignment.Right;
-            textBox_AngleNoLoadMax.Location = new Point(380, 61);
+            textBox_AngleNoLoadMax.Location = new Point(330, 61);
             textBox_AngleNoLoadMax.Name = "textBox_AngleNoLoadMax";
             textBox_AngleNoLoadMax.Size = new Size(60, 22);
             textBox_AngleNoLoadMax.TabIndex = 2;
@@ -961,13 +963,13 @@ namespace SYNETIX
 
             // label_0
             label_0.AutoSize = true;
-            label_0.Location = new Point(442, 64);
+            label_0.Location = new Point(392, 64);
             label_0.Name = "label_0";
 
             // checkBox_AngleNoLoadLower
             checkBox_AngleNoLoadLower.AutoSize = true;
             checkBox_AngleNoLoadLower.UseVisualStyleBackColor = true;
-            checkBox_AngleNoLoadLower.Location = new Point(530, 63);
+            checkBox_AngleNoLoadLower.Location = new Point(470, 63);
             checkBox_AngleNoLoadLower.Name = "checkBox_AngleNoLoadLower";
             checkBox_AngleNoLoadLower.TabIndex = 3;
             checkBox_AngleNoLoadLower.Click += CheckBox_Clicked;
@@ -978,7 +980,7 @@ namespace SYNETIX
             textBox_AngleNoLoadMin.Multiline = true;
             textBox_AngleNoLoadMin.ShortcutsEnabled = false;
             textBox_AngleNoLoadMin.TextAlign = HorizontalAlignment.Right;
-            textBox_AngleNoLoadMin.Location = new Point(660, 61);
+            textBox_AngleNoLoadMin.Location = new Point(590, 61);
             textBox_AngleNoLoadMin.Name = "textBox_AngleNoLoadMin";
             textBox_AngleNoLoadMin.Size = new Size(60, 22);
             textBox_AngleNoLoadMin.TabIndex = 4;
@@ -988,7 +990,7 @@ namespace SYNETIX
 
             // label_1
             label_1.AutoSize = true;
-            label_1.Location = new Point(722, 64);
+            label_1.Location = new Point(652, 64);
             label_1.Name = "label_1";
 
             // label_AngleAfterSnug
@@ -999,7 +1001,7 @@ namespace SYNETIX
             // checkBox_AngleAfterSnugUpper
             checkBox_AngleAfterSnugUpper.AutoSize = true;
             checkBox_AngleAfterSnugUpper.UseVisualStyleBackColor = true;
-            checkBox_AngleAfterSnugUpper.Location = new Point(250, 93);
+            checkBox_AngleAfterSnugUpper.Location = new Point(220, 93);
             checkBox_AngleAfterSnugUpper.Name = "checkBox_AngleAfterSnugUpper";
             checkBox_AngleAfterSnugUpper.TabIndex = 5;
             checkBox_AngleAfterSnugUpper.Click += CheckBox_Clicked;
@@ -1010,7 +1012,7 @@ namespace SYNETIX
             textBox_AngleAfterSnugMax.Multiline = true;
             textBox_AngleAfterSnugMax.ShortcutsEnabled = false;
             textBox_AngleAfterSnugMax.TextAlign = HorizontalAlignment.Right;
-            textBox_AngleAfterSnugMax.Location = new Point(380, 91);
+            textBox_AngleAfterSnugMax.Location = new Point(330, 91);
             textBox_AngleAfterSnugMax.Name = "textBox_AngleAfterSnugMax";
             textBox_AngleAfterSnugMax.Size = new Size(60, 22);
             textBox_AngleAfterSnugMax.TabIndex = 6;
@@ -1020,13 +1022,13 @@ namespace SYNETIX
 
             // label_2
             label_2.AutoSize = true;
-            label_2.Location = new Point(442, 94);
+            label_2.Location = new Point(392, 94);
             label_2.Name = "label_2";
 
             // checkBox_AngleAfterSnugLower
             checkBox_AngleAfterSnugLower.AutoSize = true;
             checkBox_AngleAfterSnugLower.UseVisualStyleBackColor = true;
-            checkBox_AngleAfterSnugLower.Location = new Point(530, 93);
+            checkBox_AngleAfterSnugLower.Location = new Point(470, 93);
             checkBox_AngleAfterSnugLower.Name = "checkBox_AngleAfterSnugLower";
             checkBox_AngleAfterSnugLower.TabIndex = 7;
             checkBox_AngleAfterSnugLower.Click += CheckBox_Clicked;
@@ -1037,7 +1039,7 @@ namespace SYNETIX
             textBox_AngleAfterSnugMin.Multiline = true;
             textBox_AngleAfterSnugMin.ShortcutsEnabled = false;
             textBox_AngleAfterSnugMin.TextAlign = HorizontalAlignment.Right;
-            textBox_AngleAfterSnugMin.Location = new Point(660, 91);
+            textBox_AngleAfterSnugMin.Location = new Point(590, 91);
             textBox_AngleAfterSnugMin.Name = "textBox_AngleAfterSnugMin";
             textBox_AngleAfterSnugMin.Size = new Size(60, 22);
             textBox_AngleAfterSnugMin.TabIndex = 8;
@@ -1047,14 +1049,14 @@ namespace SYNETIX
 
             // label_3
             label_3.AutoSize = true;
-            label_3.Location = new Point(722, 94);
+            label_3.Location = new Point(652, 94);
             label_3.Name = "label_3";
 
             // label22
             label22.BorderStyle = BorderStyle.FixedSingle;
             label22.Location = new Point(10, 123);
             label22.Name = "label22";
-            label22.Size = new Size(792, 1);
+            label22.Size = new Size(680, 1);
 
             // panel_SnugPoint
             panel_SnugPoint.Controls.Add(label_ItemSnugPoint);
@@ -1066,7 +1068,7 @@ namespace SYNETIX
             panel_SnugPoint.Controls.Add(label23);
             panel_SnugPoint.Location = new Point(1, 676);
             panel_SnugPoint.Name = "panel_SnugPoint";
-            panel_SnugPoint.Size = new Size(812, 196);
+            panel_SnugPoint.Size = new Size(698, 196);
             panel_SnugPoint.TabIndex = 4;
 
             // label_ItemSnugPoint
@@ -1095,7 +1097,7 @@ namespace SYNETIX
             panel_SnugPointSelect.Controls.Add(panel_SnugPointInput);
             panel_SnugPointSelect.Location = new Point(20, 30);
             panel_SnugPointSelect.Name = "panel_SnugPointSelect";
-            panel_SnugPointSelect.Size = new Size(782, 124);
+            panel_SnugPointSelect.Size = new Size(676, 124);
             panel_SnugPointSelect.TabIndex = 0;
 
             // radioButton_SnugPointPulseStarts
@@ -1120,7 +1122,7 @@ namespace SYNETIX
 
             // label_SnuPointThresholdTorque
             label_SnuPointThresholdTorque.AutoSize = true;
-            label_SnuPointThresholdTorque.Location = new Point(230, 36);
+            label_SnuPointThresholdTorque.Location = new Point(200, 36);
             label_SnuPointThresholdTorque.Name = "label_SnuPointThresholdTorque";
 
             // textBox_SnugPointTorque
@@ -1129,7 +1131,7 @@ namespace SYNETIX
             textBox_SnugPointTorque.Multiline = true;
             textBox_SnugPointTorque.ShortcutsEnabled = false;
             textBox_SnugPointTorque.TextAlign = HorizontalAlignment.Right;
-            textBox_SnugPointTorque.Location = new Point(430, 33);
+            textBox_SnugPointTorque.Location = new Point(400, 33);
             textBox_SnugPointTorque.Name = "textBox_SnugPointTorque";
             textBox_SnugPointTorque.Size = new Size(70, 22);
             textBox_SnugPointTorque.TabIndex = 2;
@@ -1139,7 +1141,7 @@ namespace SYNETIX
 
             // label_UnitTorque4
             label_UnitTorque4.AutoSize = true;
-            label_UnitTorque4.Location = new Point(502, 36);
+            label_UnitTorque4.Location = new Point(472, 36);
             label_UnitTorque4.Name = "label_UnitTorque4";
 
             // radioButton_SnugPointInput
@@ -1160,9 +1162,9 @@ namespace SYNETIX
             panel_SnugPointInput.Controls.Add(textBox_SnugPointStartAngle);
             panel_SnugPointInput.Controls.Add(label_SnugPointAngleUnit);
             panel_SnugPointInput.Controls.Add(button_SelectFromGraph);
-            panel_SnugPointInput.Location = new Point(220, 60);
+            panel_SnugPointInput.Location = new Point(190, 60);
             panel_SnugPointInput.Name = "panel_SnugPointInput";
-            panel_SnugPointInput.Size = new Size(560, 62);
+            panel_SnugPointInput.Size = new Size(480, 62);
             panel_SnugPointInput.TabIndex = 4;
 
             // label_SnuPointThreshold
@@ -1216,9 +1218,10 @@ namespace SYNETIX
             // button_SelectFromGraph
             button_SelectFromGraph.FlatStyle = FlatStyle.Flat;
             button_SelectFromGraph.UseVisualStyleBackColor = false;
-            button_SelectFromGraph.Location = new Point(400, 16);
+            button_SelectFromGraph.Enabled = false;
+            button_SelectFromGraph.Location = new Point(360, 16);
             button_SelectFromGraph.Name = "button_SelectFromGraph";
-            button_SelectFromGraph.Size = new Size(150, 30);
+            button_SelectFromGraph.Size = new Size(116, 30);
             button_SelectFromGraph.TabIndex = 2;
             button_SelectFromGraph.Click += Button_SelectFromGraph_Click;
             button_SelectFromGraph.EnabledChanged += ontrolParam_EnabledChanged;
@@ -1252,7 +1255,7 @@ namespace SYNETIX
             label23.BorderStyle = BorderStyle.FixedSingle;
             label23.Location = new Point(10, 195);
             label23.Name = "label23";
-            label23.Size = new Size(792, 1);
+            label23.Size = new Size(680, 1);
 
             // panel_RPM
             panel_RPM.Controls.Add(label_ItemRPM);
@@ -1265,7 +1268,7 @@ namespace SYNETIX
             panel_RPM.Controls.Add(label24);
             panel_RPM.Location = new Point(1, 882);
             panel_RPM.Name = "panel_RPM";
-            panel_RPM.Size = new Size(812, 92);
+            panel_RPM.Size = new Size(698, 92);
             panel_RPM.TabIndex = 5;
 
             // label_ItemRPM
@@ -1321,7 +1324,7 @@ namespace SYNETIX
             pictureBox_VariableSpeed.Image = SystemIcons.Question.ToBitmap();
             pictureBox_VariableSpeed.SizeMode = PictureBoxSizeMode.Zoom;
             pictureBox_VariableSpeed.TabStop = false;
-            pictureBox_VariableSpeed.Location = new Point(360, 62);
+            pictureBox_VariableSpeed.Location = new Point(250, 62);
             pictureBox_VariableSpeed.Name = "pictureBox_VariableSpeed";
             pictureBox_VariableSpeed.Size = new Size(20, 20);
             pictureBox_VariableSpeed.MouseEnter += PictureBox_MouseEnter;
@@ -1331,7 +1334,7 @@ namespace SYNETIX
             label24.BorderStyle = BorderStyle.FixedSingle;
             label24.Location = new Point(10, 91);
             label24.Name = "label24";
-            label24.Size = new Size(792, 1);
+            label24.Size = new Size(680, 1);
 
             // panel_GraphSendingTiming
             panel_GraphSendingTiming.Controls.Add(label_ItemGraph);
@@ -1340,7 +1343,7 @@ namespace SYNETIX
             panel_GraphSendingTiming.Controls.Add(label26);
             panel_GraphSendingTiming.Location = new Point(1, 984);
             panel_GraphSendingTiming.Name = "panel_GraphSendingTiming";
-            panel_GraphSendingTiming.Size = new Size(812, 66);
+            panel_GraphSendingTiming.Size = new Size(698, 66);
             panel_GraphSendingTiming.TabIndex = 6;
 
             // label_ItemGraph
@@ -1366,7 +1369,7 @@ namespace SYNETIX
             panel_SendStoreTiming.Controls.Add(radioButton_SendStoreTimingNOK);
             panel_SendStoreTiming.Location = new Point(20, 30);
             panel_SendStoreTiming.Name = "panel_SendStoreTiming";
-            panel_SendStoreTiming.Size = new Size(782, 28);
+            panel_SendStoreTiming.Size = new Size(676, 28);
             panel_SendStoreTiming.TabIndex = 0;
 
             // radioButton_SendStoreTimingOff
@@ -1382,7 +1385,7 @@ namespace SYNETIX
             // radioButton_SendStoreTimingAfterFastening
             radioButton_SendStoreTimingAfterFastening.AutoSize = true;
             radioButton_SendStoreTimingAfterFastening.UseVisualStyleBackColor = true;
-            radioButton_SendStoreTimingAfterFastening.Location = new Point(110, 4);
+            radioButton_SendStoreTimingAfterFastening.Location = new Point(130, 4);
             radioButton_SendStoreTimingAfterFastening.Name = "radioButton_SendStoreTimingAfterFastening";
             radioButton_SendStoreTimingAfterFastening.TabIndex = 1;
             radioButton_SendStoreTimingAfterFastening.Tag = "1";
@@ -1392,7 +1395,7 @@ namespace SYNETIX
             // radioButton_SendStoreTimingAfterComplete
             radioButton_SendStoreTimingAfterComplete.AutoSize = true;
             radioButton_SendStoreTimingAfterComplete.UseVisualStyleBackColor = true;
-            radioButton_SendStoreTimingAfterComplete.Location = new Point(340, 4);
+            radioButton_SendStoreTimingAfterComplete.Location = new Point(320, 4);
             radioButton_SendStoreTimingAfterComplete.Name = "radioButton_SendStoreTimingAfterComplete";
             radioButton_SendStoreTimingAfterComplete.TabIndex = 2;
             radioButton_SendStoreTimingAfterComplete.Tag = "2";
@@ -1402,7 +1405,7 @@ namespace SYNETIX
             // radioButton_SendStoreTimingNOK
             radioButton_SendStoreTimingNOK.AutoSize = true;
             radioButton_SendStoreTimingNOK.UseVisualStyleBackColor = true;
-            radioButton_SendStoreTimingNOK.Location = new Point(570, 4);
+            radioButton_SendStoreTimingNOK.Location = new Point(510, 4);
             radioButton_SendStoreTimingNOK.Name = "radioButton_SendStoreTimingNOK";
             radioButton_SendStoreTimingNOK.TabIndex = 3;
             radioButton_SendStoreTimingNOK.Tag = "3";
@@ -1413,7 +1416,7 @@ namespace SYNETIX
             label26.BorderStyle = BorderStyle.FixedSingle;
             label26.Location = new Point(10, 65);
             label26.Name = "label26";
-            label26.Size = new Size(792, 1);
+            label26.Size = new Size(680, 1);
 
             // panel_SupportFeatures
             panel_SupportFeatures.Controls.Add(label_ItemSupport);
@@ -1438,7 +1441,7 @@ namespace SYNETIX
             panel_SupportFeatures.Controls.Add(label31);
             panel_SupportFeatures.Location = new Point(1, 1060);
             panel_SupportFeatures.Name = "panel_SupportFeatures";
-            panel_SupportFeatures.Size = new Size(812, 264);
+            panel_SupportFeatures.Size = new Size(698, 264);
             panel_SupportFeatures.TabIndex = 7;
 
             // label_ItemSupport
@@ -1583,7 +1586,7 @@ namespace SYNETIX
             panel_CrossThreadReduction.Controls.Add(radioButton_SupportCrossThread360Reverse);
             panel_CrossThreadReduction.Location = new Point(250, 150);
             panel_CrossThreadReduction.Name = "panel_CrossThreadReduction";
-            panel_CrossThreadReduction.Size = new Size(540, 76);
+            panel_CrossThreadReduction.Size = new Size(420, 76);
             panel_CrossThreadReduction.TabIndex = 4;
 
             // radioButton_SupportCrossThreadOff
@@ -1658,7 +1661,7 @@ namespace SYNETIX
             label31.BorderStyle = BorderStyle.FixedSingle;
             label31.Location = new Point(10, 263);
             label31.Name = "label31";
-            label31.Size = new Size(792, 1);
+            label31.Size = new Size(680, 1);
 
             // panel_Others
             panel_Others.Controls.Add(label_OthersBuzzer);
@@ -1667,7 +1670,7 @@ namespace SYNETIX
             panel_Others.Controls.Add(label36);
             panel_Others.Location = new Point(1, 1334);
             panel_Others.Name = "panel_Others";
-            panel_Others.Size = new Size(812, 40);
+            panel_Others.Size = new Size(698, 40);
             panel_Others.TabIndex = 8;
 
             // label_OthersBuzzer
@@ -1692,7 +1695,7 @@ namespace SYNETIX
             panel_OthersBuzzer.Controls.Add(radioButton_OthersBuzzerNOK);
             panel_OthersBuzzer.Location = new Point(290, 6);
             panel_OthersBuzzer.Name = "panel_OthersBuzzer";
-            panel_OthersBuzzer.Size = new Size(500, 28);
+            panel_OthersBuzzer.Size = new Size(400, 28);
             panel_OthersBuzzer.TabIndex = 0;
 
             // radioButton_OthersBuzzerOff
@@ -1729,7 +1732,7 @@ namespace SYNETIX
             label36.BorderStyle = BorderStyle.FixedSingle;
             label36.Location = new Point(10, 39);
             label36.Name = "label36";
-            label36.Size = new Size(792, 1);
+            label36.Size = new Size(680, 1);
 
             // timer_Editing
             timer_Editing.Enabled = true;
@@ -1753,7 +1756,7 @@ namespace SYNETIX
             Controls.Add(panel_Others);
             Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             Name = "UserControl_Parameter";
-            Size = new Size(820, 1384);
+            Size = new Size(700, 1384);
             Load += UserControl_Parameter_Load;
             ((System.ComponentModel.ISupportInitialize)pictureBox_Mode).EndInit();
             ((System.ComponentModel.ISupportInitialize)pictureBox_OffsetAuto).EndInit();
