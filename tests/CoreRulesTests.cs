@@ -9,6 +9,7 @@ using Xunit;
 
 namespace SYNETIX.Tests
 {
+    [CloseLeftoverForms]
     public class CoreRulesTests
     {
         [Fact]

@@ -15,6 +15,7 @@ namespace SYNETIX.Tests
     /// a fresh working folder whose data folder holds two history folders of a plugged-in
     /// simulated tool.
     /// </summary>
+    [CloseLeftoverForms]
     public class DetailsTests : IDisposable
     {
         const string SERIAL = "NH1XC00012345";

@@ -11,6 +11,7 @@ namespace SYNETIX.Tests
     /// J17: the Device Option window of a paired tool, driven as a user would, against a copy of
     /// the example individual-variation tool (stubs/tools/NH2XC00023456.tool on COM4).
     /// </summary>
+    [CloseLeftoverForms]
     public class DeviceOptionTests : IDisposable
     {
         const string SERIAL = "NH2XC00023456";

@@ -13,6 +13,7 @@ namespace SYNETIX.Tests
     /// Each test starts the program in a fresh working folder (its own define\ copy and data folder);
     /// a simulated tool is plugged in by writing its file into the tools folder.
     /// </summary>
+    [CloseLeftoverForms]
     public class ParameterTests : IDisposable
     {
         readonly string cwd = Environment.CurrentDirectory, toolsDir = Environment.GetEnvironmentVariable("SYNETIX_TOOLS_DIR");

@@ -2,14 +2,29 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using Xunit.Sdk;
 
 // Forms and CommonDefine's static settings are shared by the whole program, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace SYNETIX.Tests
 {
+    /// <summary>
+    /// After each test, disposes the windows it left open (hidden progress windows, modeless
+    /// notices): Form_Main takes the first open form for the main window, so a leftover form
+    /// would take the next test's plug and unplug messages.
+    /// </summary>
+    public class CloseLeftoverFormsAttribute : BeforeAfterTestAttribute
+    {
+        public override void After(MethodInfo methodUnderTest)
+        {
+            Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Dispose());
+        }
+    }
+
     /// <summary>
     /// Test support: answers the modal message windows the program opens, as a user would, and
     /// gives a test a fresh data folder.

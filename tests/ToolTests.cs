@@ -13,6 +13,7 @@ namespace SYNETIX.Tests
     /// The tool on its USB serial port (J1-J3, reading records, writing parameters), through
     /// ScrewDriverManagement as Form_Main drives it, against a copy of the example simulated tool.
     /// </summary>
+    [CloseLeftoverForms]
     public class ToolTests : IDisposable
     {
         const string SERIAL = "NH1XC00012345";
