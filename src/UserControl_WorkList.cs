@@ -237,8 +237,8 @@ namespace SYNETIX
                     Resources.FMNdgvTitleResultTrq + strUnit,
                     Resources.FOTlblActualTorque + strUnit,
                     CommonDefine.UNIT_PERCENT,
-                    Resources.FMNdgvTitleOffsetSlope.Replace(CommonDefine.SUB_NEWLINE, " "),
-                    Resources.FMNdgvTitleOffsetIntercept.Replace(CommonDefine.SUB_NEWLINE, " ") };
+                    Resources.FMNdgvTitleOffsetSlope.Replace(CommonDefine.SUB_NEWLINE, Environment.NewLine),
+                    Resources.FMNdgvTitleOffsetIntercept.Replace(CommonDefine.SUB_NEWLINE, Environment.NewLine) };
             }
 
             string strNo = clsWLI.strSdtFileName.Replace(CommonDefine.EXT_SDT, "");
