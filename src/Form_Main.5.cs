@@ -708,6 +708,8 @@ namespace SYNETIX
                             this.dataGridView_History.Rows.RemoveAt(i);
                         }
                     }
+                    lstWorkSummary.Clear();
+                    button_HistoryComment.Enabled = false;
                     label_HistoryTitle.Text = Properties.Resources.FMNstrHistoryList;
                     label_HistoryComment.Text = strTxtComment;
                 }

@@ -246,8 +246,9 @@ namespace SYNETIX
                         // size, and that row's first band whose upper limit exceeds the shut-off
                         // torque. It inverts dCT = alpha * CTindv and dDT = DTindv + beta *
                         // CTindv. Example: dCT 1.1, dDT 5, alpha 1.1 and beta 2 give CTindv 1.0
-                        // and DTindv 3.0. When nothing matches, both values stay 0 and are checked
-                        // as 0.
+                        // and DTindv 3.0. iBoltSize stays at the constructor's 0 in this form, so
+                        // only rows with bolt size 0 match. When nothing matches, both values stay
+                        // 0 and are checked as 0.
                         int iTableCount = this.stIVtableInfo.stIVtableHeader.iCount;
                         int iSocketLengthIndex = -1;
                         dCTDTprev = new double[2];
@@ -653,14 +654,10 @@ namespace SYNETIX
         private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The index serves both as the socket length value and as the index into
-            // lstShutOffParam. comboBox_BoltSize is wired here too and keeps the bolt size.
-            if (sender == this.comboBox_BoltSize)
-                stOffsetSettings.iBoltSize = this.comboBox_BoltSize.SelectedIndex;
-            else
-            {
-                stOffsetSettings.iSocketLength = this.comboBox_SocketLength.SelectedIndex;
-                stOffsetSettings.iConstantSpeed = CommonDefine.lstShutOffParam[this.stOffsetSettings.iSocketLength];
-            }
+            // lstShutOffParam. comboBox_BoltSize is wired here too, but only comboBox_SocketLength
+            // is read.
+            stOffsetSettings.iSocketLength = this.comboBox_SocketLength.SelectedIndex;
+            stOffsetSettings.iConstantSpeed = CommonDefine.lstShutOffParam[this.stOffsetSettings.iSocketLength];
 
             if (iState == OffsetState.State1)
             {

@@ -861,6 +861,7 @@ namespace SYNETIX
             label_Bolt.AutoSize = true;
             label_Bolt.Location = new Point(390, 12);
             label_Bolt.Name = "label_Bolt";
+            label_Bolt.Visible = false;
 
             // comboBox_BoltSize
             comboBox_BoltSize.DrawMode = DrawMode.OwnerDrawFixed;
@@ -869,6 +870,7 @@ namespace SYNETIX
             comboBox_BoltSize.Name = "comboBox_BoltSize";
             comboBox_BoltSize.Size = new Size(80, 23);
             comboBox_BoltSize.TabIndex = 1;
+            comboBox_BoltSize.Visible = false;
             comboBox_BoltSize.SelectionChangeCommitted += comboBox_Param_SelectionChangeCommitted;
             comboBox_BoltSize.DrawItem += comboBox_Peram_DrawItem;
 

@@ -391,7 +391,7 @@ namespace SYNETIX
             r[7] = (byte)dt.Hour;
             r[8] = (byte)dt.Minute;
             r[9] = (byte)dt.Second;
-            PutU32(r, 10, (uint)Math.Round(dTime * 10));
+            PutU32(r, 10, (uint)Math.Round(dTime * 10000));
             PutU32(r, 14, uiNL);
             PutU32(r, 18, uiAS);
             PutU16(r, 22, CommonDefine.ConvertTorqueNm2AD(dTorque, dCT, dDT));

@@ -194,9 +194,9 @@ namespace SYNETIX.Tests
         [Fact]
         public void J5_DataFolderChangeCreatesItsFoldersAndListsItsTools()
         {
-            Open();
+            OpenOnHistory();
             string other = top + "-other";
-            Tool(other, SN, OLD);
+            Tool(other, SN, NEW);
             Pick("folderBrowserDialog", other);
             Menu("SettingFolderToolStripMenuItem_Click");
             Assert.True(Shown(Resources.MSG_FMN20));
@@ -204,6 +204,9 @@ namespace SYNETIX.Tests
             Assert.Equal(other, fm.SettingInformation.DataFolderPath);
             Assert.True(Directory.Exists(Path.Combine(other, CommonDefine.STR_PARAMETER)));
             Assert.Contains(SN, Serials);
+            // The selected entry is not in the new folder: nothing of the old folder stays to comment on.
+            Assert.False(F<Button>("button_HistoryComment").Enabled);
+            Assert.Empty(F<List<WorkSummary>>("lstWorkSummary"));
         }
 
         [Fact]
@@ -251,18 +254,28 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J8_OptionsOkAppliesAndSavesTheNewUnit()
+        public void J8_OptionsOkAppliesAndSavesTheNewUnitAndLanguage()
         {
             Open();
-            OnModal(f => f is Form_Option, f =>
+            void Options(params string[] ticks)
             {
-                ((RadioButton)f.Controls.Find("radioButton_Inlbs", true)[0]).Checked = true;
-                ((Button)f.Controls.Find("button_Done", true)[0]).PerformClick();
-            });
-            Menu("optionToolStripMenuItem_Click");
+                OnModal(f => f is Form_Option, f =>
+                {
+                    foreach (string t in ticks) ((RadioButton)f.Controls.Find(t, true)[0]).Checked = true;
+                    ((Button)f.Controls.Find("button_Done", true)[0]).PerformClick();
+                });
+                Menu("optionToolStripMenuItem_Click");
+            }
+            Options("radioButton_Inlbs", "radioButton_Japanese");
             Assert.Equal(1, CommonDefine.UnitSelNo);
             Assert.Contains("[In.lbs]", Grid.Columns["Column_TorqueResult"].HeaderText);
-            Assert.Equal(1, BitConverter.ToInt32(File.ReadAllBytes(Conf), 12));   // version, language, unit (jobs.md §2.1)
+            Assert.Equal(new[] { 0, 1 }, new[] { 8, 12 }.Select(i => BitConverter.ToInt32(File.ReadAllBytes(Conf), i)));   // version, language, unit (jobs.md §2.1)
+            Assert.Equal("JP", Resources.CMNstrLanguage);
+            string tab = F<TabControl>("tabControl_Main").TabPages[0].Text;
+            Assert.Equal(Resources.ResourceManager.GetString("FMNtabHistory", new System.Globalization.CultureInfo("ja-JP")), tab);
+            Assert.NotEqual(Resources.ResourceManager.GetString("FMNtabHistory", new System.Globalization.CultureInfo("en-US")), tab);
+            Options("radioButton_English");
+            Assert.Equal("US", Resources.CMNstrLanguage);
         }
 
         [Fact]

@@ -152,7 +152,7 @@ namespace SYNETIX.Tests
             Assert.Equal(new[] { 148.6, 151.2, 96.4, 149.9, 150.3 }, list.Select(w => w.TorqueResult), new Near(0.1));
             Assert.Equal(new double[] { 1440, 1395, 1420, 1460, 310 }, list.Select(w => w.AngleNoLoad));
             Assert.Equal(new ushort[] { 21, 23, 6, 22, 22 }, list.Select(w => w.PulseNumber));
-            Assert.Equal(new[] { 2.4, 2.5, 1.7, 2.4, 1.2 }, list.Select(w => w.FasteningTime), new Near(0.01));
+            Assert.Equal(new double[] { 2400, 2500, 1700, 2400, 1200 }, list.Select(w => w.FasteningTime));   // ms, from Time=<s>
             Assert.Equal(0x20000u, list[4].ErrorMessage);
         }
 
