@@ -269,7 +269,9 @@ namespace SYNETIX.Tests
             Options("radioButton_Inlbs", "radioButton_Japanese");
             Assert.Equal(1, CommonDefine.UnitSelNo);
             Assert.Contains("[In.lbs]", Grid.Columns["Column_TorqueResult"].HeaderText);
-            Assert.Equal(new[] { 0, 1 }, new[] { 8, 12 }.Select(i => BitConverter.ToInt32(File.ReadAllBytes(Conf), i)));   // version, language, unit (jobs.md §2.1)
+            byte[] conf = File.ReadAllBytes(Conf);                  // version, language, unit (jobs.md §2.1)
+            Assert.Equal(0, BitConverter.ToInt32(conf, 8));
+            Assert.Equal(1, BitConverter.ToInt32(conf, 12));
             Assert.Equal("JP", Resources.CMNstrLanguage);
             string tab = F<TabControl>("tabControl_Main").TabPages[0].Text;
             Assert.Equal(Resources.ResourceManager.GetString("FMNtabHistory", new System.Globalization.CultureInfo("ja-JP")), tab);
