@@ -11,6 +11,7 @@ namespace SYNETIX
     public partial class Form_ComInProcess : Form
     {
         private const int MARGIN = 20;
+        private const int WM_CLOSE = 0x0010;
 
         public Form_ComInProcess(string strMessage)
         {
@@ -25,6 +26,20 @@ namespace SYNETIX
             this.progressBar_Process.Location = new Point(MARGIN, this.label_Message.Bottom + 12);
             this.progressBar_Process.Width = iWidth;
             this.ClientSize = new Size(iWidth + 2 * MARGIN, this.progressBar_Process.Bottom + MARGIN);
+        }
+
+        /// <summary>
+        /// Mono's Form ignores WM_CLOSE while another modal form is active (the offset and tool
+        /// settings windows show this one over themselves), so the callers' Close() disposes it here.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_CLOSE)
+            {
+                this.Dispose();
+                return;
+            }
+            base.WndProc(ref m);
         }
     }
 }

@@ -43,7 +43,7 @@ namespace SYNETIX
             this.Text = Properties.Resources.CMNstrMsgTitleConfirmation;
             this.Column_Item.HeaderText = Properties.Resources.CECstrParamName;
             this.Column_Current.HeaderText = Properties.Resources.FMNstrConnectedTool;
-            this.Column_New.HeaderText = "New";
+            this.Column_New.HeaderText = Properties.Resources.FCPclmNew;
             this.button_OK.Text = Properties.Resources.CMNbtnOK;
             this.button_Cancel.Text = Properties.Resources.CMNbtnCanccel;
         }

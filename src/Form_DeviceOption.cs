@@ -56,7 +56,7 @@ namespace SYNETIX
 
 			SetAllTextInForm();
 
-			label_Model.Text = "Model: " + selTi.ModelNumber;
+			label_Model.Text = Properties.Resources.FDOlblModel + selTi.ModelNumber;
 			ShowSerialNumber();
 			label_SerialPrefix.Text = strSerialNumber.Substring(0, SERIAL_MODEL_LENGTH);
 			textBox_Serial.Text = strSerialNumber.Substring(SERIAL_MODEL_LENGTH);
@@ -81,44 +81,44 @@ namespace SYNETIX
 		{
 			CommonDefine.SetFont4AllControls(this);
 			this.Text = Properties.Resources.FMNcmsDeviceOption;
-			groupBox_Clock.Text = "Clock";
-			label_ToolClockTitle.Text = "Tool";
-			label_PCclockTitle.Text = "PC";
-			label_BatteryTitle.Text = "Clock battery";
-			button_ClockRead.Text = "Read";
-			button_ClockSet.Text = "Set PC time";
-			groupBox_Alarm.Text = "Maintenance alarm";
-			label_AlarmTitle.Text = "Interval";
-			button_AlarmRead.Text = "Read";
-			button_AlarmWrite.Text = "Write";
-			groupBox_Serial.Text = "Serial number";
-			button_SerialWrite.Text = "Write";
-			groupBox_Motor.Text = "Motor counters";
-			label_WorkTitle.Text = "Cumulative work";
-			label_PulseTitle.Text = "Cumulative pulses";
-			button_MotorRead.Text = "Read";
-			groupBox_IV.Text = "Individual variation tables";
-			label_IVcountTitle.Text = "Tables";
+			groupBox_Clock.Text = Properties.Resources.FDOgrpClock;
+			label_ToolClockTitle.Text = Properties.Resources.CMNlblTool;
+			label_PCclockTitle.Text = Properties.Resources.CMNlblPC;
+			label_BatteryTitle.Text = Properties.Resources.FDOlblBattery;
+			button_ClockRead.Text = Properties.Resources.FDObtnRead;
+			button_ClockSet.Text = Properties.Resources.FDObtnSetPCTime;
+			groupBox_Alarm.Text = Properties.Resources.FDOgrpAlarm;
+			label_AlarmTitle.Text = Properties.Resources.FDOlblInterval;
+			button_AlarmRead.Text = Properties.Resources.FDObtnRead;
+			button_AlarmWrite.Text = Properties.Resources.FDObtnWrite;
+			groupBox_Serial.Text = Properties.Resources.FDOgrpSerial;
+			button_SerialWrite.Text = Properties.Resources.FDObtnWrite;
+			groupBox_Motor.Text = Properties.Resources.FDOgrpMotor;
+			label_WorkTitle.Text = Properties.Resources.FDOlblWork;
+			label_PulseTitle.Text = Properties.Resources.FDOlblPulses;
+			button_MotorRead.Text = Properties.Resources.FDObtnRead;
+			groupBox_IV.Text = Properties.Resources.FDOgrpIV;
+			label_IVcountTitle.Text = Properties.Resources.FDOlblTables;
 			button_IVexport.Text = Properties.Resources.CMNbtnExport;
-			button_IVimport.Text = "Import";
-			button_IVerase.Text = "Erase";
+			button_IVimport.Text = Properties.Resources.FDObtnImport;
+			button_IVerase.Text = Properties.Resources.FDObtnErase;
 			button_Close.Text = Properties.Resources.CMNbtnClose;
 		}
 
 		private void ShowSerialNumber()
 		{
-			label_SerialNumber.Text = "Serial number: " + strSerialNumber;
+			label_SerialNumber.Text = Properties.Resources.FDOlblSerialNumber + strSerialNumber;
 		}
 
 		private void ShowAlarm(int iAlarm)
 		{
-			label_AlarmCurrent.Text = "In tool: " + iAlarm.ToString();
+			label_AlarmCurrent.Text = Properties.Resources.FDOlblInTool + iAlarm.ToString();
 			numericUpDown_Alarm.Value = Math.Max(numericUpDown_Alarm.Minimum, Math.Min(numericUpDown_Alarm.Maximum, iAlarm));
 		}
 
 		private void ShowToolClock(DateTime dtRTC)
 		{
-			label_ToolClock.Text = (dtRTC == RTC_NOT_INITIALIZED) ? "Not set" : dtRTC.ToString(FORMAT_CLOCK);
+			label_ToolClock.Text = (dtRTC == RTC_NOT_INITIALIZED) ? Properties.Resources.FDOstrNotSet : dtRTC.ToString(FORMAT_CLOCK);
 		}
 
 		/// <summary>
@@ -173,7 +173,7 @@ namespace SYNETIX
 					return;
 				}
 				ShowToolClock(sdRslt.dtRTC);
-				label_Battery.Text = (sdRslt.iRTCbattery == 0) ? "OK" : "Warning";
+				label_Battery.Text = (sdRslt.iRTCbattery == 0) ? Properties.Resources.CMNbtnOK : Properties.Resources.CMNstrMsgCaptionWarning;
 				if (sdRslt.iRTCbattery != 0)
 				{
 					// Same warning as during pairing (ScrewDriverManagement.ConnectionInitialProc).
@@ -311,7 +311,7 @@ namespace SYNETIX
 				int iCount = hdRslt.stIVTheader.iCount;
 				if (iCount < 0 || iCount > IndividualVariationInfo.MAX_Table)
 				{
-					MessageBox.Show(this, "Failed", Properties.Resources.CMNstrMsgCaptionErr, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show(this, Properties.Resources.MSG_FDO01, Properties.Resources.CMNstrMsgCaptionErr, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
 				label_IVcount.Text = iCount.ToString();
@@ -331,7 +331,7 @@ namespace SYNETIX
 
 				if (IndividualVariationInfo.Write_IVTtoCSV(strPath, stIVTall))
 				{
-					MessageBox.Show(this, "The tables were saved to " + strPath, Properties.Resources.CMNstrMsgCaptionInfo, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					MessageBox.Show(this, Properties.Resources.MSG_FDO02 + strPath, Properties.Resources.CMNstrMsgCaptionInfo, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 			});
 		}
@@ -387,7 +387,7 @@ namespace SYNETIX
 					return;
 				}
 				label_IVcount.Text = stIVTall.stIVtableHeader.iCount.ToString();
-				MessageBox.Show(this, "The tables were written to the tool.", Properties.Resources.CMNstrMsgCaptionInfo, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(this, Properties.Resources.MSG_FDO03, Properties.Resources.CMNstrMsgCaptionInfo, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			});
 		}
 
@@ -395,7 +395,7 @@ namespace SYNETIX
 		{
 			DialogResult dlgrslt;
 			using (Form_MessageDialog fmChecking = new Form_MessageDialog(Properties.Resources.CMNstrMsgTitleConfirmation,
-																		"Erase the individual variation tables in the tool?",
+																		Properties.Resources.MSG_FDO04,
 																		Properties.Resources.CMNbtnCanccel, Properties.Resources.FMNcmsDelete, true, false, true))
 			{
 				dlgrslt = fmChecking.ShowDialog(this);
@@ -413,7 +413,7 @@ namespace SYNETIX
 					return;
 				}
 				label_IVcount.Text = "0";
-				MessageBox.Show(this, "The tables were erased.", Properties.Resources.CMNstrMsgCaptionInfo, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(this, Properties.Resources.MSG_FDO05, Properties.Resources.CMNstrMsgCaptionInfo, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			});
 		}
 

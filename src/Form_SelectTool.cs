@@ -144,7 +144,7 @@ namespace SYNETIX
 
         private string ConnectionText(bool bConnected)
         {
-            return bConnected ? "Connected" : Properties.Resources.UTTlblDisconnected;
+            return bConnected ? Properties.Resources.FSTstrConnected : Properties.Resources.UTTlblDisconnected;
         }
 
         /// <summary>
@@ -235,11 +235,11 @@ namespace SYNETIX
         {
             CommonDefine.SetFont4AllControls(this);
             this.Text = Properties.Resources.FMNstrOpenTool;
-            label_Guide.Text = "Tick the tools to show in the tool list (up to " + MAX_SHOWN.ToString() + ").";
+            label_Guide.Text = Properties.Resources.FSTlblGuide.Replace("MAX", MAX_SHOWN.ToString());
             columnHeader_Model.Text = Properties.Resources.UPRlblModelNumber;
             columnHeader_Serial.Text = Properties.Resources.CECstrToolSerial;
-            columnHeader_Connection.Text = "Connection";
-            columnHeader_LastAccess.Text = "Last access";
+            columnHeader_Connection.Text = Properties.Resources.FSTclmConnection;
+            columnHeader_LastAccess.Text = Properties.Resources.FSTclmLastAccess;
             button_OK.Text = Properties.Resources.CMNbtnOK;
             button_Cancel.Text = Properties.Resources.CMNbtnCanccel;
         }

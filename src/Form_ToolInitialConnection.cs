@@ -156,7 +156,7 @@ namespace SYNETIX
         {
             panel_SerialNO.Visible = false;
             label_Message.ForeColor = System.Drawing.SystemColors.ControlText;
-            label_Message.Text = "Set the tool clock to the PC clock?";
+            label_Message.Text = Properties.Resources.MSG_FDO12;
             IndicateClockUpdating(dtPC, dtTool);
             panel_Clock.Visible = true;
         }
@@ -258,6 +258,8 @@ namespace SYNETIX
             label_SerialTitle.Text = Properties.Resources.CECstrToolSerial;
             button_Action.Text = Properties.Resources.CMNbtnPairing;
             button_Cancel.Text = Properties.Resources.CMNbtnCanccel;
+            label_PCTitle.Text = Properties.Resources.CMNlblPC;
+            label_ToolTitle.Text = Properties.Resources.CMNlblTool;
         }
     }
 }

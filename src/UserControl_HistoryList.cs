@@ -477,7 +477,7 @@ namespace SYNETIX
             }
             if (!CommonDefine.IsOKTextSize(strName, CommonDefine.PRESET_COUNT))
             {
-                MessageBox.Show("The name is too long.", Resources.CMNstrMsgCaptionErr, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Resources.MSG_CCD02, Resources.CMNstrMsgCaptionErr, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
@@ -545,13 +545,13 @@ namespace SYNETIX
             // deleteToolStripMenuItem
             deleteToolStripMenuItem.Name = "deleteToolStripMenuItem";
             deleteToolStripMenuItem.Size = new Size(124, 22);
-            deleteToolStripMenuItem.Text = "Delete";
+            deleteToolStripMenuItem.Text = Resources.FMNcmsDelete;
             deleteToolStripMenuItem.MouseDown += deleteToolStripMenuItem_MouseDown;
 
             // renameToolStripMenuItem
             renameToolStripMenuItem.Name = "renameToolStripMenuItem";
             renameToolStripMenuItem.Size = new Size(124, 22);
-            renameToolStripMenuItem.Text = "Rename";
+            renameToolStripMenuItem.Text = Resources.FMNcmsRename;
             renameToolStripMenuItem.MouseDown += renameToolStripMenuItem_MouseDown;
 
             // UserControl_HistoryList

@@ -117,11 +117,16 @@ namespace SYNETIX
         private static void Deliver(Form_Main fm, int iEvent)
         {
             MethodInfo miWndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(Message).MakeByRefType() }, null);
-            fm.BeginInvoke(new Action(() =>
+            // Mono runs a BeginInvoke delegate under the caller's ExecutionContext, whose culture
+            // is the start-up language; without the flow it sees the UI thread's, as on Windows.
+            using (ExecutionContext.SuppressFlow())
             {
-                object[] aobjArg = { Message.Create(fm.Handle, WM_DEVICECHANGE, (IntPtr)iEvent, IntPtr.Zero) };
-                miWndProc.Invoke(fm, aobjArg);
-            }));
+                fm.BeginInvoke(new Action(() =>
+                {
+                    object[] aobjArg = { Message.Create(fm.Handle, WM_DEVICECHANGE, (IntPtr)iEvent, IntPtr.Zero) };
+                    miWndProc.Invoke(fm, aobjArg);
+                }));
+            }
         }
     }
 }

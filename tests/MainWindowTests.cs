@@ -276,6 +276,14 @@ namespace SYNETIX.Tests
             string tab = F<TabControl>("tabControl_Main").TabPages[0].Text;
             Assert.Equal(Resources.ResourceManager.GetString("FMNtabHistory", new System.Globalization.CultureInfo("ja-JP")), tab);
             Assert.NotEqual(Resources.ResourceManager.GetString("FMNtabHistory", new System.Globalization.CultureInfo("en-US")), tab);
+            // A tool plugged in now is paired in the new language.
+            string tool = Path.Combine(top, "no-tools", SN + ".tool");
+            Directory.CreateDirectory(Path.GetDirectoryName(tool));
+            File.WriteAllText(tool, "Port=COM8\nSerialNumber=" + SN + "\nToolMode=1\nClock=+0\n");
+            Form pairing = null;
+            Assert.True(Ui.WaitFor(() => (pairing = Application.OpenForms.OfType<Form_ToolInitialConnection>().FirstOrDefault()) != null));
+            Assert.Equal(Resources.ResourceManager.GetString("CMNbtnPairing", new System.Globalization.CultureInfo("ja-JP")), pairing.Text);
+            File.Delete(tool);
             Options("radioButton_English");
             Assert.Equal("US", Resources.CMNstrLanguage);
         }

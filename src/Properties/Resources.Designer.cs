@@ -217,6 +217,18 @@ namespace SYNETIX.Properties {
             }
         }
 
+        internal static string CMNlblPC {
+            get {
+                return ResourceManager.GetString("CMNlblPC", resourceCulture);
+            }
+        }
+
+        internal static string CMNlblTool {
+            get {
+                return ResourceManager.GetString("CMNlblTool", resourceCulture);
+            }
+        }
+
         internal static string CMNstrLanguage {
             get {
                 return ResourceManager.GetString("CMNstrLanguage", resourceCulture);
@@ -487,6 +499,12 @@ namespace SYNETIX.Properties {
             }
         }
 
+        internal static string FCPclmNew {
+            get {
+                return ResourceManager.GetString("FCPclmNew", resourceCulture);
+            }
+        }
+
         internal static string FCPstrDisable {
             get {
                 return ResourceManager.GetString("FCPstrDisable", resourceCulture);
@@ -496,6 +514,120 @@ namespace SYNETIX.Properties {
         internal static string FCPstrEnable {
             get {
                 return ResourceManager.GetString("FCPstrEnable", resourceCulture);
+            }
+        }
+
+        internal static string FDObtnErase {
+            get {
+                return ResourceManager.GetString("FDObtnErase", resourceCulture);
+            }
+        }
+
+        internal static string FDObtnImport {
+            get {
+                return ResourceManager.GetString("FDObtnImport", resourceCulture);
+            }
+        }
+
+        internal static string FDObtnRead {
+            get {
+                return ResourceManager.GetString("FDObtnRead", resourceCulture);
+            }
+        }
+
+        internal static string FDObtnSetPCTime {
+            get {
+                return ResourceManager.GetString("FDObtnSetPCTime", resourceCulture);
+            }
+        }
+
+        internal static string FDObtnWrite {
+            get {
+                return ResourceManager.GetString("FDObtnWrite", resourceCulture);
+            }
+        }
+
+        internal static string FDOgrpAlarm {
+            get {
+                return ResourceManager.GetString("FDOgrpAlarm", resourceCulture);
+            }
+        }
+
+        internal static string FDOgrpClock {
+            get {
+                return ResourceManager.GetString("FDOgrpClock", resourceCulture);
+            }
+        }
+
+        internal static string FDOgrpIV {
+            get {
+                return ResourceManager.GetString("FDOgrpIV", resourceCulture);
+            }
+        }
+
+        internal static string FDOgrpMotor {
+            get {
+                return ResourceManager.GetString("FDOgrpMotor", resourceCulture);
+            }
+        }
+
+        internal static string FDOgrpSerial {
+            get {
+                return ResourceManager.GetString("FDOgrpSerial", resourceCulture);
+            }
+        }
+
+        internal static string FDOlblBattery {
+            get {
+                return ResourceManager.GetString("FDOlblBattery", resourceCulture);
+            }
+        }
+
+        internal static string FDOlblInTool {
+            get {
+                return ResourceManager.GetString("FDOlblInTool", resourceCulture);
+            }
+        }
+
+        internal static string FDOlblInterval {
+            get {
+                return ResourceManager.GetString("FDOlblInterval", resourceCulture);
+            }
+        }
+
+        internal static string FDOlblModel {
+            get {
+                return ResourceManager.GetString("FDOlblModel", resourceCulture);
+            }
+        }
+
+        internal static string FDOlblPulses {
+            get {
+                return ResourceManager.GetString("FDOlblPulses", resourceCulture);
+            }
+        }
+
+        internal static string FDOlblSerialNumber {
+            get {
+                return ResourceManager.GetString("FDOlblSerialNumber", resourceCulture);
+            }
+        }
+
+        internal static string FDOlblTables {
+            get {
+                return ResourceManager.GetString("FDOlblTables", resourceCulture);
+            }
+        }
+
+        internal static string FDOlblWork {
+            get {
+                return ResourceManager.GetString("FDOlblWork", resourceCulture);
+            }
+        }
+
+        internal static string FDOstrNotSet {
+            get {
+                return ResourceManager.GetString("FDOstrNotSet", resourceCulture);
             }
         }
 
@@ -1159,6 +1291,30 @@ namespace SYNETIX.Properties {
             }
         }
 
+        internal static string FSTclmConnection {
+            get {
+                return ResourceManager.GetString("FSTclmConnection", resourceCulture);
+            }
+        }
+
+        internal static string FSTclmLastAccess {
+            get {
+                return ResourceManager.GetString("FSTclmLastAccess", resourceCulture);
+            }
+        }
+
+        internal static string FSTlblGuide {
+            get {
+                return ResourceManager.GetString("FSTlblGuide", resourceCulture);
+            }
+        }
+
+        internal static string FSTstrConnected {
+            get {
+                return ResourceManager.GetString("FSTstrConnected", resourceCulture);
+            }
+        }
+
         internal static string HVW_UPR001 {
             get {
                 return ResourceManager.GetString("HVW_UPR001", resourceCulture);
@@ -1482,6 +1638,12 @@ namespace SYNETIX.Properties {
         internal static string MSG_CCD01 {
             get {
                 return ResourceManager.GetString("MSG_CCD01", resourceCulture);
+            }
+        }
+
+        internal static string MSG_CCD02 {
+            get {
+                return ResourceManager.GetString("MSG_CCD02", resourceCulture);
             }
         }
 
@@ -1959,6 +2121,36 @@ namespace SYNETIX.Properties {
             }
         }
 
+        internal static string MSG_FDO01 {
+            get {
+                return ResourceManager.GetString("MSG_FDO01", resourceCulture);
+            }
+        }
+
+        internal static string MSG_FDO02 {
+            get {
+                return ResourceManager.GetString("MSG_FDO02", resourceCulture);
+            }
+        }
+
+        internal static string MSG_FDO03 {
+            get {
+                return ResourceManager.GetString("MSG_FDO03", resourceCulture);
+            }
+        }
+
+        internal static string MSG_FDO04 {
+            get {
+                return ResourceManager.GetString("MSG_FDO04", resourceCulture);
+            }
+        }
+
+        internal static string MSG_FDO05 {
+            get {
+                return ResourceManager.GetString("MSG_FDO05", resourceCulture);
+            }
+        }
+
         internal static string MSG_FDO07 {
             get {
                 return ResourceManager.GetString("MSG_FDO07", resourceCulture);
@@ -1986,6 +2178,12 @@ namespace SYNETIX.Properties {
         internal static string MSG_FDO11 {
             get {
                 return ResourceManager.GetString("MSG_FDO11", resourceCulture);
+            }
+        }
+
+        internal static string MSG_FDO12 {
+            get {
+                return ResourceManager.GetString("MSG_FDO12", resourceCulture);
             }
         }
 
