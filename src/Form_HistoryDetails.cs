@@ -89,6 +89,7 @@ namespace SYNETIX
         {
             CommonDefine.SetFont4AllControls(this);
 
+            this.Text = Properties.Resources.FHDfrmTitle;
             this.button_ExportCsv.Text = Properties.Resources.FMNcmsCSV;
             this.button_SaveSdt.Text = Properties.Resources.CMNbtnSave;
             this.button_Setting.Text = Properties.Resources.FMNcmsSetting;

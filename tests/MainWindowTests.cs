@@ -283,6 +283,8 @@ namespace SYNETIX.Tests
             Form pairing = null;
             Assert.True(Ui.WaitFor(() => (pairing = Application.OpenForms.OfType<Form_ToolInitialConnection>().FirstOrDefault()) != null));
             Assert.Equal(Resources.ResourceManager.GetString("CMNbtnPairing", new System.Globalization.CultureInfo("ja-JP")), pairing.Text);
+            ((Button)pairing.Controls.Find("button_Cancel", true)[0]).PerformClick();      // closes the tool's port
+            Assert.True(Ui.WaitFor(() => pairing.IsDisposed));
             File.Delete(tool);
             Options("radioButton_English");
             Assert.Equal("US", Resources.CMNstrLanguage);

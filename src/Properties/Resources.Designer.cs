@@ -661,6 +661,12 @@ namespace SYNETIX.Properties {
             }
         }
 
+        internal static string FHDfrmTitle {
+            get {
+                return ResourceManager.GetString("FHDfrmTitle", resourceCulture);
+            }
+        }
+
         internal static string FHDfrmTitleSetting {
             get {
                 return ResourceManager.GetString("FHDfrmTitleSetting", resourceCulture);
