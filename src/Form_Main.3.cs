@@ -135,12 +135,12 @@ namespace SYNETIX
                             str = str.TrimStart(new char[] { '.' });
                         }
                         // 保存先にあるフォルダの中に選択されたフォルダが有るかチェック。
-                        int iRslt = lstFolderInDestination.FindIndex(n => n.Contains(str));
+                        int iRslt = lstFolderInDestination.FindIndex(n => string.Equals(Path.GetFileName(n).TrimStart(new char[] { '.' }), str, StringComparison.OrdinalIgnoreCase));
                         // フォルダが存在していたら、既存のフォルダを上書き。
                         if(iRslt >= 0)
                         {
-                            // The match is a substring test against full destination paths, so the
-                            // first destination path that contains the name is the one
+                            // The match compares destination folder names, ignoring leading dots,
+                            // so the first destination folder with the same name is the one
                             // overwritten.
                             CommonDefine.CopyDirectory(lstFolderInSource[ii], lstFolderInDestination[iRslt], true, false, false, ref iLvl, ref lstCopyDirInfo);
                             continue;
