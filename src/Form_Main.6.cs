@@ -428,33 +428,40 @@ namespace SYNETIX
                         // If any still holds an sdt file, the tool is kept, an error is shown and
                         // the folder is marked with CreateHiddenFile. If none does, or no
                         // subfolder remains, the tool is removed from the list anyway.
-                        string[] dir = Directory.GetDirectories(strDir);
-                        int dCt = dir.Length;
-                        if (dCt > 0)
+                        try
                         {
-                            bool bFileFound = false;
-                            for (int i = 0; i < dCt; i++)
+                            string[] dir = Directory.Exists(strDir) ? Directory.GetDirectories(strDir) : new string[0];
+                            int dCt = dir.Length;
+                            if (dCt > 0)
                             {
-                                //sdtファイルがあるか調べる
-                                int iFile = Directory.GetFiles(dir[i], ("*" + CommonDefine.EXT_SDT), SearchOption.TopDirectoryOnly).Length;
-                                if (iFile > 0)
+                                bool bFileFound = false;
+                                for (int i = 0; i < dCt; i++)
                                 {
-                                    bFileFound = true;
-                                    CommonDefine.LogWriteLine("ERR", ex.HResult, ex.Message);
-                                    MessageBox.Show(Properties.Resources.MSG_FMN47, Properties.Resources.CMNstrMsgCaptionErr,
-                                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    CommonDefine.CreateHiddenFile(strDir, true);
-                                    break;
+                                    //sdtファイルがあるか調べる
+                                    int iFile = Directory.GetFiles(dir[i], ("*" + CommonDefine.EXT_SDT), SearchOption.TopDirectoryOnly).Length;
+                                    if (iFile > 0)
+                                    {
+                                        bFileFound = true;
+                                        CommonDefine.LogWriteLine("ERR", ex.HResult, ex.Message);
+                                        MessageBox.Show(Properties.Resources.MSG_FMN47, Properties.Resources.CMNstrMsgCaptionErr,
+                                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        CommonDefine.CreateHiddenFile(strDir, true);
+                                        break;
+                                    }
                                 }
-                            }
-                            if (bFileFound)
-                            {
-                                // The surviving tool is reselected only if it is the current
-                                // selection, so that its view shows what is left.
-                                if (iSelectedToolNumber == toolNo)
+                                if (bFileFound)
                                 {
-                                    CommonDefine.SelectTagEventArgs e1 = new CommonDefine.SelectTagEventArgs(iSelectedToolNumber);
-                                    CallBackSelectToolEvent(this, e1);
+                                    // The surviving tool is reselected only if it is the current
+                                    // selection, so that its view shows what is left.
+                                    if (iSelectedToolNumber == toolNo)
+                                    {
+                                        CommonDefine.SelectTagEventArgs e1 = new CommonDefine.SelectTagEventArgs(iSelectedToolNumber);
+                                        CallBackSelectToolEvent(this, e1);
+                                    }
+                                }
+                                else
+                                {
+                                    DeleteToolFromList(toolNo, false);
                                 }
                             }
                             else
@@ -462,9 +469,12 @@ namespace SYNETIX
                                 DeleteToolFromList(toolNo, false);
                             }
                         }
-                        else
+                        catch (Exception exScan)
                         {
-                            DeleteToolFromList(toolNo, false);
+                            // The remaining folder cannot be read, so the tool is kept.
+                            CommonDefine.LogWriteLine("ERR", exScan.HResult, exScan.Message);
+                            MessageBox.Show(Properties.Resources.MSG_FMN47, Properties.Resources.CMNstrMsgCaptionErr,
+                                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     fmInProcess.Close();
