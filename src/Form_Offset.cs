@@ -1828,10 +1828,13 @@ namespace SYNETIX
                     {
                         this.comboBox_SocketLength.Enabled = true;
                         this.textBox_TargetTorqueValue.Enabled = true;
-                        if (bOKShutOffTorque == true && bToolConnected == true)
+                        decimal dModeMin = 0;
+                        decimal dModeMax = 0;
+                        if (bOKShutOffTorque == true && bToolConnected == true &&
+                            CommonDefine.CheckInputRange(this.editListParamRange, textBox_TargetTorqueValue, ref dModeMin, ref dModeMax) != CommonDefine.SYNETIX_RESULT.NG)
                         {
                             // Besides enabling Apply, this stores the shut-off torque in Nm, and
-                            // only when the text passed CheckShutOffTorqueValue.
+                            // only when the current text is present and within range.
                             stOffsetSettings.dTargetTorque = CommonDefine.ChangeNmTorqueVal(double.Parse(textBox_TargetTorqueValue.Text));
                             button_Apply.Enabled = true;
                         }
