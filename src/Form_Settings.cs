@@ -80,7 +80,7 @@ namespace SYNETIX {
             this.connected = clsToolInfo.Connected;
             toolParamInfo = clsToolInfo.ParameterInfo; //!< ç¾åœ¨æ“ä½œä¸­ã®ãƒ„ãƒ¼ãƒ«ã®ãƒ‘ãƒ©ãƒ¡ãƒ¼ã‚¿æƒ…å ±
             // editParamInfo is only cloned when a tool is connected. Otherwise it stays null until
-            // GetParamInfoFormGUI creates an empty ParameterInfo. Edits go to the clone, while
+            // an empty ParameterInfo is created where it is first needed. Edits go to the clone, while
             // toolParamInfo keeps the tool state that is passed alongside it to Form_ConfirmParam.
             if(connected)
                 editParamInfo = toolParamInfo.Clone();
@@ -329,6 +329,9 @@ namespace SYNETIX {
 
             // The graph form works on editParamInfo and the current work history. RenewalWorkSFG
             // can replace that history while the graph form is open.
+            if (editParamInfo == null) {
+                editParamInfo = new ParameterInfo();
+            }
             fmSFG = new Form_SelectFromGraph(editParamInfo, clsWorkInfo, this.lstWorkSummary,
                                                  bBtnBack, true, bBtnFward, this.connected);
             //SFGãƒ•ã‚©ãƒ¼ãƒ å†…ã§ç™ºç”Ÿã—ãŸãƒœã‚¿ãƒ³ã‚¯ãƒªãƒƒã‚¯ã‚¤ãƒ™ãƒ³ãƒˆã‚’å‡¦ç†
@@ -409,6 +412,9 @@ namespace SYNETIX {
                     label_SnugDetectThreshold.Enabled = true;
                     panel_SnugPointInput.Enabled = false;
                     break;
+                }
+                if (editParamInfo == null) {
+                    editParamInfo = new ParameterInfo();
                 }
                 editParamInfo.SnugMode = iTag;
                 bEditing = true;
