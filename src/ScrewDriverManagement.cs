@@ -195,6 +195,7 @@ namespace SYNETIX
 
 
         private STATE_TOOLPARING StateParing;
+        private readonly System.Threading.SemaphoreSlim semParing = new System.Threading.SemaphoreSlim(1, 1);
 
         private string strHistoryFolderPath;
         private string strPairing;
@@ -2212,7 +2213,7 @@ namespace SYNETIX
 
 
         /// <summary>
-        /// Pairs every reserved port, newest first. Walking backwards keeps RemoveAt(i) from
+        /// Pairs every reserved port, newest first. Walking backwards keeps each removal from
         /// shifting entries not yet visited. Reserve entries are short names, which
         /// PullOutCOMportNumber returns unchanged, so the COMname lookup matches.
         /// </summary>
@@ -2223,12 +2224,17 @@ namespace SYNETIX
             {
                 for (int i = iPortRev - 1; i >= 0; i--)
                 {
-                    await ConnectionInitialProc(lstToolCOMreserve[i]);
-                    int iLstTdandIdx = lstToolInfo.FindIndex(n => n.COMname == lstToolCOMreserve[i]);
+                    if (i >= lstToolCOMreserve.Count)
+                    {
+                        continue;
+                    }
+                    string strRevPort = lstToolCOMreserve[i];
+                    await ConnectionInitialProc(strRevPort);
+                    int iLstTdandIdx = lstToolInfo.FindIndex(n => n.COMname == strRevPort);
                     ToolInfoPlugEvent(this, new ToolInfoEventArgs(ScrewDriverComm.Result.OK, this.lstToolInfo, 1, iLstTdandIdx, null));
 
 
-                    lstToolCOMreserve.RemoveAt(i);
+                    lstToolCOMreserve.Remove(strRevPort);
                 }
             }
         }
@@ -2340,6 +2346,9 @@ namespace SYNETIX
             ScrewDriverComm clsToolComm = new ScrewDriverComm();
             ScrewDriverComm.Result comRrt;
 
+            await semParing.WaitAsync();
+            try
+            {
             comRrt = clsToolComm.OpenPort(strPort, ScrewDriverComm.COM_ReadTimeOut);
             if (comRrt == ScrewDriverComm.Result.OK)
             {
@@ -2715,6 +2724,11 @@ namespace SYNETIX
             else
             {
                 bRtn = false;
+            }
+            }
+            finally
+            {
+                semParing.Release();
             }
             return bRtn;
         }
