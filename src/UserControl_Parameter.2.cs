@@ -79,17 +79,17 @@ namespace SYNETIX
                     // returns CANCEL, and any other button value returns NG.
                     if (stPresetData.btn.Equals(Form_AddPreset.BUTTON_ADD)) //OKの場合
                     {
-                        _dispFileName = stPresetData.name;
-                        _paramEditInfo.Comment = stPresetData.comment;
                         if (Directory.Exists(_FileFolder) == true)
                         {
                             // The duplicate-name check runs only when the folder already exists. A
                             // folder that does not exist yet holds no files to clash with.
-                            if (false == CommonDefine.CheckFileName(_FileFolder + System.IO.Path.DirectorySeparatorChar + _dispFileName + CommonDefine.EXT_PRAM))
+                            if (false == CommonDefine.CheckFileName(_FileFolder + System.IO.Path.DirectorySeparatorChar + stPresetData.name + CommonDefine.EXT_PRAM))
                             {
                                 return CommonDefine.SYNETIX_RESULT.CANCEL;
                             }
                         }
+                        _dispFileName = stPresetData.name;
+                        _paramEditInfo.Comment = stPresetData.comment;
                     }
                     else if (stPresetData.btn.Equals(Form_AddPreset.BUTTON_CANCEL))
                     {
@@ -861,6 +861,10 @@ namespace SYNETIX
             }
             //ソケットに合わせてシャットオフトルク項目を作る
             CommonDefine.MakeShutOffParamList(_editToolType);
+            if (_paramEditInfo.TorqueSocketLength >= CommonDefine.ListSocketLength.Count)
+            {
+                _paramEditInfo.TorqueSocketLength = CommonDefine.ListSocketLength.Count - 1;
+            }
             _paramEditInfo.ConstantSpeedControlSpeed = CommonDefine.lstShutOffParam[_paramEditInfo.TorqueSocketLength];
 
             //バリエーションがあるかどうか
