@@ -1011,8 +1011,12 @@ namespace SYNETIX
                     }
                 }
             }
-            // The value of the snug torque box is stored whichever snug box was checked.
-            _paramEditInfo.SnugPointTorque = CommonDefine.ChangeNmTorqueVal(double.Parse(textBox_SnugPointTorque.Text));
+            // The value of the snug torque box, when it holds a number, is stored whichever snug box was checked.
+            double dSnugTorque;
+            if (double.TryParse(textBox_SnugPointTorque.Text, out dSnugTorque))
+            {
+                _paramEditInfo.SnugPointTorque = CommonDefine.ChangeNmTorqueVal(dSnugTorque);
+            }
 
             return true;
         }
