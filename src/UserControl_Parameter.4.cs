@@ -340,14 +340,14 @@ namespace SYNETIX
             //CTを調整すると、DTも同時に調整させる
             dWkD = dOffsetCTValue / (1d + iCTAdjustTuneValue / 100d);
 
-            if (iCTAdjustTuneValue == trackBar_FineTuneCT.Maximum)//調整MAX
+            if (trackBar_FineTuneCT.Value == trackBar_FineTuneCT.Maximum)//調整MAX
             {
                 if (dWkD < dCTMinVal)//ボルト早閉め調整時での最小値
                 {
                     dWkD = dCTMinVal;
                 }
             }
-            else if (iCTAdjustTuneValue == trackBar_FineTuneCT.Minimum)//調整MIN
+            else if (trackBar_FineTuneCT.Value == trackBar_FineTuneCT.Minimum)//調整MIN
             {
                 if (dWkD > (double)CommonDefine.CT_MAX)
                 {
