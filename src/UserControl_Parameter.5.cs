@@ -760,7 +760,7 @@ namespace SYNETIX
         if (dOffsetCTValue == dADVal)
         {
           i上限 = 0;
-          dDTTuneValueCalcMin = 0;
+          iCTTuneValCalcUpper = 0;
         }
         else
         {
