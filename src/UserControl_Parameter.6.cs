@@ -30,9 +30,9 @@ namespace SYNETIX {
             // 現状操作できない場合は無効化する
             CommunicationMode_CheckedChanged(radioButton_Qualifier, new System.EventArgs());
 
-            // Only -1 maps to UNKNOWN. Any other value is used directly as an index into
-            // ListModelGroup.
-            _editToolType = (iModelType == -1) ? CommonDefine.CONNECT_TOOL.UNKNOWN : CommonDefine.ListModelGroup[iModelType];
+            // Any value outside ListModelGroup maps to UNKNOWN. Other values are used directly as an
+            // index into ListModelGroup.
+            _editToolType = ( iModelType < 0 || iModelType >= CommonDefine.ListModelGroup.Count ) ? CommonDefine.CONNECT_TOOL.UNKNOWN : CommonDefine.ListModelGroup[iModelType];
 
             // 通信モードを反映
             radioButton_Qualifier.Checked  = false;
