@@ -321,6 +321,7 @@ namespace SYNETIX.Tests
         {
             Tool(top, SN, OLD);
             Tool(top, OTHER, OLD);
+            string gone = Tool(top, "NH1XC00000002", OLD);
             Open();
             Button("CallBackClickBtnFromUCTLEvent", CommonDefine.MENUSTRIP_HIDE, Serials.IndexOf(SN));
             Assert.DoesNotContain(SN, Serials);
@@ -328,6 +329,10 @@ namespace SYNETIX.Tests
             Button("CallBackClickBtnFromUCTLEvent", CommonDefine.MENUSTRIP_DELETE, Serials.IndexOf(OTHER));
             Assert.True(Ui.WaitFor(() => !Serials.Contains(OTHER) && fm.Enabled));
             Assert.False(Directory.Exists(Hist(OTHER)));
+            // A folder already removed outside the program: the tool still leaves the list.
+            Directory.Delete(gone, true);
+            Button("CallBackClickBtnFromUCTLEvent", CommonDefine.MENUSTRIP_DELETE, Serials.IndexOf("NH1XC00000002"));
+            Assert.True(Ui.WaitFor(() => !Serials.Contains("NH1XC00000002") && fm.Enabled));
         }
 
         [Fact]

@@ -253,13 +253,25 @@ namespace SYNETIX.Tests
         public void J38_AddToPresetKeepsEveryField()
         {
             StartWithP1();
-            OnForm<Form_AddPreset>(f => { C<TextBox>(f, "textBox_Name").Text = "p2"; C<TextBox>(f, "textBox_Comment").Text = "line B"; Press(f, "button_Add"); });
+            string name = "p2";
+            OnForm<Form_AddPreset>(f => { C<TextBox>(f, "textBox_Name").Text = name; C<TextBox>(f, "textBox_Comment").Text = "line B"; Press(f, "button_Add"); });
             Press(fm, "button_ParameterAdd2Preset");
             Assert.Equal("p2", Title);
             ParameterInfo p1 = Load(Preset("p1")), p2 = Load(Preset("p2"));
             Assert.Equal("line B", p2.Comment);
             foreach (PropertyInfo p in typeof(ParameterInfo).GetProperties().Where(p => p.Name != "Comment"))
                 Assert.True(Equals(p.GetValue(p1), p.GetValue(p2)), p.Name + ": " + p.GetValue(p1) + " -> " + p.GetValue(p2));
+            // Declining to replace p1 leaves p2 in the editor: the next plain save goes to p2.
+            name = "p1";
+            Ui.Answer = DialogResult.No;
+            Press(fm, "button_ParameterAdd2Preset");
+            Ui.Answer = DialogResult.Yes;
+            C<RadioButton>(Ucp, "radioButton_OthersBuzzerOK").PerformClick();
+            Box("textBox_TorqueTargetValue").Text = Tq(125);
+            Assert.True(Ui.WaitFor(() => C<Button>(fm, "button_ParameterSave").Enabled));
+            Press(fm, "button_ParameterSave");
+            Assert.Equal(123.4, Load(Preset("p1")).TorqueTarget);
+            Assert.Equal(125, Load(Preset("p2")).TorqueTarget);
         }
 
         [Fact]
