@@ -11,7 +11,7 @@ namespace SYNETIX.Tests
 {
     /// <summary>
     /// Record details (Form_HistoryDetails), the tool settings it hosts and the snug point from a
-    /// graph: jobs J16, J26-J28, J35 and the waveform view of J34. Each test starts the program in
+    /// graph, and the waveform view of an offset record. Each test starts the program in
     /// a fresh working folder whose data folder holds two history folders of a plugged-in
     /// simulated tool.
     /// </summary>
@@ -59,7 +59,7 @@ namespace SYNETIX.Tests
         }
 
         /// <summary>
-        /// Writes record no as ScrewDriverManagement.SaveWorkInfo lays it out (device.md §3): the
+        /// Writes record no as ScrewDriverManagement.SaveWorkInfo lays it out: the
         /// 159-byte summary (shut-off 100 Nm, result 100 Nm), the tool's 120-byte parameter block
         /// (CT 40, DT 0, shut-off torque AD 2048, no-load angle 300) and 8 bytes per sample.
         /// </summary>
@@ -93,7 +93,7 @@ namespace SYNETIX.Tests
             Assert.True(Ui.WaitFor(() => ((List<ToolInformation>)Field("lstToolInfo")).Any(t => t.Connected), 20000), string.Join(" | ", Ui.Seen));
         }
 
-        /// <summary>Selects the newer history folder, then double-clicks the row (J26); act runs on the
+        /// <summary>Selects the newer history folder, then double-clicks the row; act runs on the
         /// details window, which it must close.</summary>
         void OpenDetails(int row, Action<Form_HistoryDetails> act)
         {
@@ -146,7 +146,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J26_DetailsShowTheRecordAndMoveToNeighbouringRecordsAndFolders()
+        public void DetailsShowTheRecordAndMoveToNeighbouringRecordsAndFolders()
         {
             var seen = new List<object>();
             OpenDetails(1, hd =>
@@ -169,7 +169,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J27_OneRecordExportsToCsvWithItsSamples()
+        public void OneRecordExportsToCsvWithItsSamples()
         {
             string csv = Path.Combine(dir, "rec.csv");
             OpenDetails(1, hd =>
@@ -187,7 +187,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J28_RawRecordIsCopiedAndAnExistingCopyReplacedOnlyWhenConfirmed()
+        public void RawRecordIsCopiedAndAnExistingCopyReplacedOnlyWhenConfirmed()
         {
             string dest = Path.Combine(dir, "out", "00004" + CommonDefine.EXT_SDT);
             Directory.CreateDirectory(Path.GetDirectoryName(dest));
@@ -208,7 +208,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J35_PickedGraphPointGivesThresholdAndStartAngleFromTheSamples()
+        public void PickedGraphPointGivesThresholdAndStartAngleFromTheSamples()
         {
             Start();
             When<Form_SelectFromGraph>(f =>
@@ -229,7 +229,7 @@ namespace SYNETIX.Tests
             Assert.True(C<RadioButton>(ucp, "radioButton_SnugPointInput").Checked);
         }
 
-        /// <summary>The tool tile's hover menu, Setting (J16): details in settings mode with Form_Settings over it.</summary>
+        /// <summary>The tool tile's hover menu, Setting: details in settings mode with Form_Settings over it.</summary>
         void OpenSetting()
         {
             int tool = ((List<ToolInformation>)Field("lstToolInfo")).FindIndex(t => t.Connected);
@@ -237,7 +237,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J16_SettingMenuWritesTheValuesShownToTheTool()
+        public void SettingMenuWritesTheValuesShownToTheTool()
         {
             When<Form_ConfirmParam>(f => C<Button>(f, "button_OK").PerformClick());
             When<Form_Settings>(f =>
@@ -255,7 +255,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J16_SettingOpensForAToolWithoutRecords()
+        public void SettingOpensForAToolWithoutRecords()
         {
             Directory.Delete(Path.GetDirectoryName(Folder("x")), true);
             string shown = null;
@@ -267,7 +267,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J34_OffsetRecordOpensAsWaveformOnly()
+        public void OffsetRecordOpensAsWaveformOnly()
         {
             // As Form_Offset's work list opens a record: summary from the file (no file name set),
             // no navigation, no tool manager.

@@ -8,7 +8,7 @@ using Xunit;
 namespace SYNETIX.Tests
 {
     /// <summary>
-    /// J17: the Device Option window of a paired tool, driven as a user would, against a copy of
+    /// The Device Option window of a paired tool, driven as a user would, against a copy of
     /// the example individual-variation tool (stubs/tools/NH2XC00023456.tool on COM4).
     /// </summary>
     [CloseLeftoverForms]

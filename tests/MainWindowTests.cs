@@ -12,7 +12,7 @@ using Xunit;
 namespace SYNETIX.Tests
 {
     /// <summary>
-    /// The main window (issue 5): start, exit, File / Option / Help menus, tool list, history list and
+    /// The main window: start, exit, File / Option / Help menus, tool list, history list and
     /// grid, preset list. Each test starts Form_Main on its own data folder holding stored history (no
     /// tool plugged in) and drives the handlers its controls raise; file and folder dialogs are answered
     /// from a timer with the path a user would pick.
@@ -20,7 +20,7 @@ namespace SYNETIX.Tests
     [CloseLeftoverForms]
     public class MainWindowTests : IDisposable
     {
-        const string SN = "NH1XC00012345", OTHER = "NH1XP00000001";     // models EYFNH1XC, EYFNH1XP (device.md §7)
+        const string SN = "NH1XC00012345", OTHER = "NH1XP00000001";     // models EYFNH1XC, EYFNH1XP
         const string OLD = "20250114091203", NEW = "20250115080000";
         readonly string top = Ui.NewDataFolder();
         readonly string oldTools = Environment.GetEnvironmentVariable(SimulatedTool.ENV_FOLDER);
@@ -49,7 +49,7 @@ namespace SYNETIX.Tests
         public void Dispose()
         {
             timers.ForEach(t => t.Dispose());
-            // Also the progress windows the program hides and leaves open (Form_Main.4.cs:275): the
+            // Also the progress windows the program hides and leaves open (Form_Main.Display.cs): the
             // next test's main window must be the first open form, as WndProc expects.
             Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Dispose());
             CommonDefine.UnitSelNo = 0;
@@ -58,7 +58,7 @@ namespace SYNETIX.Tests
             if (crash != null) throw new Exception("The program failed", crash);
         }
 
-        /// <summary>Starts the program on the test's data folder (J1).</summary>
+        /// <summary>Starts the program on the test's data folder.</summary>
         void Open()
         {
             fm = new Form_Main();
@@ -69,7 +69,7 @@ namespace SYNETIX.Tests
             Assert.NotNull(F<UserControl_HistoryList>("uctrHistoryList"));
         }
 
-        /// <summary>One record as SaveWorkInfo writes it (device.md §3): 159-byte summary (data ID, number,
+        /// <summary>One record as SaveWorkInfo writes it: 159-byte summary (data ID, number,
         /// date 2025-01-14 09:12:no, OK, target/max/min/result torque), 120-byte parameter block, no samples.</summary>
         static void Sdt(string dir, int no, double torque)
         {
@@ -155,7 +155,7 @@ namespace SYNETIX.Tests
         });
 
         [Fact]
-        public void J1_StartListsStoredToolsOnTheSavedTab()
+        public void StartListsStoredToolsOnTheSavedTab()
         {
             Tool(top, SN, OLD);
             Open();
@@ -178,7 +178,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J4_ExitAsksFirstThenSavesTheSettings()
+        public void ExitAsksFirstThenSavesTheSettings()
         {
             Open();
             Ui.AutoAnswer(DialogResult.Cancel);
@@ -192,7 +192,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J5_DataFolderChangeCreatesItsFoldersAndListsItsTools()
+        public void DataFolderChangeCreatesItsFoldersAndListsItsTools()
         {
             OpenOnHistory();
             string other = top + "-other";
@@ -210,7 +210,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J6_BackupCopiesHistoryAndPresetsIntoADatedMarkedFolder()
+        public void BackupCopiesHistoryAndPresetsIntoADatedMarkedFolder()
         {
             Tool(top, SN, OLD);
             SavePreset(Preset("p1"), "");
@@ -229,7 +229,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J7_RestoreNeedsTheMarkerAddsNewToolsAndOnlyMissingFiles()
+        public void RestoreNeedsTheMarkerAddsNewToolsAndOnlyMissingFiles()
         {
             Tool(top, SN, OLD);
             File.Delete(Hist(SN, OLD, "00002.sdt"));
@@ -254,7 +254,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J8_OptionsOkAppliesAndSavesTheNewUnitAndLanguage()
+        public void OptionsOkAppliesAndSavesTheNewUnitAndLanguage()
         {
             Open();
             void Options(params string[] ticks)
@@ -269,7 +269,7 @@ namespace SYNETIX.Tests
             Options("radioButton_Inlbs", "radioButton_Japanese");
             Assert.Equal(1, CommonDefine.UnitSelNo);
             Assert.Contains("[In.lbs]", Grid.Columns["Column_TorqueResult"].HeaderText);
-            byte[] conf = File.ReadAllBytes(Conf);                  // version, language, unit (jobs.md §2.1)
+            byte[] conf = File.ReadAllBytes(Conf);                  // version, language, unit
             Assert.Equal(0, BitConverter.ToInt32(conf, 8));
             Assert.Equal(1, BitConverter.ToInt32(conf, 12));
             Assert.Equal("JP", Resources.CMNstrLanguage);
@@ -291,7 +291,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J9_J10_J11_HelpMenuShowsManualsCompatibleToolsAndVersion()
+        public void HelpMenuShowsManualsCompatibleToolsAndVersion()
         {
             Open();
             Menu("UserManualToolStripMenuItem_Click");
@@ -303,7 +303,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J12_SelectingAToolListsItsHistoryNewestFirstAndDeletesFoldersWithoutRecords()
+        public void SelectingAToolListsItsHistoryNewestFirstAndDeletesFoldersWithoutRecords()
         {
             Tool(top, SN, OLD, NEW);
             string empty = Hist(SN, "20250116000000");
@@ -317,7 +317,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J14_J15_HideRenamesAndDeleteRemovesTheToolFolder()
+        public void HideRenamesAndDeleteRemovesTheToolFolder()
         {
             Tool(top, SN, OLD);
             Tool(top, OTHER, OLD);
@@ -336,7 +336,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J18_J22_HistoryFolderShowsItsRecordsNewestFirstAndTakesAComment()
+        public void HistoryFolderShowsItsRecordsNewestFirstAndTakesAComment()
         {
             OpenOnHistory();
             Assert.Contains("09:12:03", F<Label>("label_HistoryTitle").Text);
@@ -355,7 +355,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J21_DeletingAHistoryFolderRemovesItFromDiskAndList()
+        public void DeletingAHistoryFolderRemovesItFromDiskAndList()
         {
             Tool(top, SN, OLD, NEW);
             Open();
@@ -366,7 +366,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J23_CsvExportWritesTheTickedRowsAndClearsTheTicks()
+        public void CsvExportWritesTheTickedRowsAndClearsTheTicks()
         {
             OpenOnHistory();
             Tick(1);
@@ -381,7 +381,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J24_J20_ZdtExportThenImportGivesTheSameRecordsAndRefusesPathsOutside()
+        public void ZdtExportThenImportGivesTheSameRecordsAndRefusesPathsOutside()
         {
             OpenOnHistory();
             byte[] rec = File.ReadAllBytes(Hist(SN, OLD, "00002.sdt"));
@@ -407,7 +407,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J25_DeletingTickedRecordsRemovesTheirFilesThenTheEmptyFolder()
+        public void DeletingTickedRecordsRemovesTheirFilesThenTheEmptyFolder()
         {
             OpenOnHistory();
             Tick(0);
@@ -422,7 +422,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J30_J43_SelectedPresetShowsItsCommentAndRenamesWithItsFileButNotOntoAnother()
+        public void SelectedPresetShowsItsCommentAndRenamesWithItsFileButNotOntoAnother()
         {
             SavePreset(Preset("p1"), "torque check");
             SavePreset(Preset("p3"), "");
@@ -451,7 +451,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J42_DeletingAPresetRemovesItsFileAndEntry()
+        public void DeletingAPresetRemovesItsFileAndEntry()
         {
             SavePreset(Preset("p1"), "");
             Open();

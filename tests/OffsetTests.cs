@@ -10,7 +10,7 @@ using Xunit;
 namespace SYNETIX.Tests
 {
     /// <summary>
-    /// Torque offset calibration (J34): Simulate on the Parameter tab opens Form_Offset through
+    /// Torque offset calibration: Simulate on the Parameter tab opens Form_Offset through
     /// Form_Main (code 0), whose requests Form_Main serves, against a copy of the example tool.
     /// </summary>
     [CloseLeftoverForms]
@@ -171,7 +171,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J34_SimulateCalibratesTheToolAndSavesTheResult()
+        public void SimulateCalibratesTheToolAndSavesTheResult()
         {
             double ct = 0, dt = 0;
             Calibrate(f =>

@@ -9,7 +9,7 @@ using Xunit;
 namespace SYNETIX.Tests
 {
     /// <summary>
-    /// Parameter tab (UserControl_Parameter inside Form_Main): jobs J29-J41 and the rules they rest on.
+    /// Parameter tab (UserControl_Parameter inside Form_Main): its jobs and the rules they rest on.
     /// Each test starts the program in a fresh working folder (its own define\ copy and data folder);
     /// a simulated tool is plugged in by writing its file into the tools folder.
     /// </summary>
@@ -68,7 +68,7 @@ namespace SYNETIX.Tests
             Ui.Wait(300);
         }
 
-        /// <summary>Plugs in an EYFNH1XC tool; the program pairs it and shows its parameters (J2, J12, J29).</summary>
+        /// <summary>Plugs in an EYFNH1XC tool; the program pairs it and shows its parameters.</summary>
         void Plug(string lines = "")
         {
             File.WriteAllText(ToolFile, "Port=COM7\nSerialNumber=NH1XC00012345\nToolMode=1\nClock=+0\n" + lines);
@@ -132,7 +132,7 @@ namespace SYNETIX.Tests
             Assert.True(CommonDefine.SaveParameter(Preset("p1"), pi));
         }
 
-        /// <summary>Starts the program and clicks preset p1 (J30).</summary>
+        /// <summary>Starts the program and clicks preset p1.</summary>
         void StartWithP1()
         {
             MakePresetP1();
@@ -150,7 +150,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J29_ConnectedToolShowsItsParameters()
+        public void ConnectedToolShowsItsParameters()
         {
             Start();
             Plug("Param.TorqueTarget=120\n");
@@ -160,7 +160,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J30_PresetLoadsIntoTheEditor()
+        public void PresetLoadsIntoTheEditor()
         {
             StartWithP1();
             Assert.Equal("p1", Title);
@@ -170,7 +170,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J31_J40_ExportedCsvImportsBackAsAPreset()
+        public void ExportedCsvImportsBackAsAPreset()
         {
             StartWithP1();
             // Export button, below its save dialog; then "Open File", below its open dialog.
@@ -191,7 +191,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J32_CreateNewMakesAPresetWithModelDefaults()
+        public void CreateNewMakesAPresetWithModelDefaults()
         {
             Start();
             Plug();
@@ -204,7 +204,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J33_FineTuneStepsEditTheOffsetsAndMarkEditing()
+        public void FineTuneStepsEditTheOffsetsAndMarkEditing()
         {
             StartWithP1();
             Press(Ucp, "button_CTtuneUpPlus");       // one step of CTtuneStep (1 %): CT / 1.01
@@ -217,7 +217,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J36_ApplyWritesTheEditedParametersToTheTool()
+        public void ApplyWritesTheEditedParametersToTheTool()
         {
             Start();
             Plug();
@@ -229,7 +229,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J37_SaveOverwritesThePreset()
+        public void SaveOverwritesThePreset()
         {
             EditP1(125);
             Press(fm, "button_ParameterSave");
@@ -250,7 +250,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J38_AddToPresetKeepsEveryField()
+        public void AddToPresetKeepsEveryField()
         {
             StartWithP1();
             string name = "p2";
@@ -275,7 +275,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J39_CommentIsCheckedAndKeptUntilSaved()
+        public void CommentIsCheckedAndKeptUntilSaved()
         {
             StartWithP1();
             TextBox tb = C<TextBox>(fm, "textBox_ParameterComment");
@@ -292,7 +292,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void J41_InitializeWritesTheModelDefaultsToTheTool()
+        public void InitializeWritesTheModelDefaultsToTheTool()
         {
             Start();
             Plug("Param.TorqueTarget=120\n");
@@ -322,7 +322,7 @@ namespace SYNETIX.Tests
         }
 
         [Fact]
-        public void SimulateAndSelectFromGraphRaiseTheEventsOfJ34AndJ35()
+        public void SimulateAndSelectFromGraphRaiseTheirEvents()
         {
             MakePresetP1();
             // The control as Form_Main builds and joins it, for a connected tool of the preset's model with a history.

@@ -10,7 +10,7 @@ using Xunit;
 namespace SYNETIX.Tests
 {
     /// <summary>
-    /// The tool on its USB serial port (J1-J3, reading records, writing parameters), through
+    /// The tool on its USB serial port (start, pairing, unplugging, reading records, writing parameters), through
     /// ScrewDriverManagement as Form_Main drives it, against a copy of the example simulated tool.
     /// </summary>
     [CloseLeftoverForms]
