@@ -79,11 +79,13 @@ namespace SYNETIX {
             // A snapshot taken at open; ChangeButtonONOFF updates it later.
             this.connected = clsToolInfo.Connected;
             toolParamInfo = clsToolInfo.ParameterInfo; //!< ç¾åœ¨æ“ä½œä¸­ã®ãƒ„ãƒ¼ãƒ«ã®ãƒ‘ãƒ©ãƒ¡ãƒ¼ã‚¿æƒ…å ±
-            // editParamInfo is only cloned when a tool is connected. Otherwise it stays null until
-            // an empty ParameterInfo is created where it is first needed. Edits go to the clone, while
-            // toolParamInfo keeps the tool state that is passed alongside it to Form_ConfirmParam.
+            // editParamInfo is only cloned when a tool is connected. Otherwise it starts as an empty
+            // ParameterInfo. Edits go to the clone, while toolParamInfo keeps the tool state that
+            // is passed alongside it to Form_ConfirmParam.
             if(connected)
                 editParamInfo = toolParamInfo.Clone();
+            else
+                editParamInfo = new ParameterInfo();
 
             bEditing = false;
             //å·¥å…·æ‰­çŸ©å˜ä½
@@ -329,9 +331,6 @@ namespace SYNETIX {
 
             // The graph form works on editParamInfo and the current work history. RenewalWorkSFG
             // can replace that history while the graph form is open.
-            if (editParamInfo == null) {
-                editParamInfo = new ParameterInfo();
-            }
             fmSFG = new Form_SelectFromGraph(editParamInfo, clsWorkInfo, this.lstWorkSummary,
                                                  bBtnBack, true, bBtnFward, this.connected);
             //SFGãƒ•ã‚©ãƒ¼ãƒ å†…ã§ç™ºç”Ÿã—ãŸãƒœã‚¿ãƒ³ã‚¯ãƒªãƒƒã‚¯ã‚¤ãƒ™ãƒ³ãƒˆã‚’å‡¦ç†
@@ -412,9 +411,6 @@ namespace SYNETIX {
                     label_SnugDetectThreshold.Enabled = true;
                     panel_SnugPointInput.Enabled = false;
                     break;
-                }
-                if (editParamInfo == null) {
-                    editParamInfo = new ParameterInfo();
                 }
                 editParamInfo.SnugMode = iTag;
                 bEditing = true;
@@ -1201,11 +1197,6 @@ namespace SYNETIX {
                 // failing fields at once.
                 MessageBox.Show(Properties.Resources.MSG_FHD02, Properties.Resources.CMNstrMsgCaptionErr, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
-            }
-
-            if (editParamInfo == null) {
-                // Reached when the form was opened without a tool, where no clone was made.
-                editParamInfo = new ParameterInfo();
             }
 
             editParamInfo.TorqueTarget = CommonDefine.ChangeNmTorqueVal(double.Parse(textBox_TargetValue.Text));
